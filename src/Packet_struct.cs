@@ -91,3 +91,47 @@ public struct MANBLOCK
     public UInt16 BlockInfo;//manbuf中的后面2个字节数据，报类型0x00=string，0x02=page1(LGW文件中的manufacture)，0x03=string ，其他一律""
     public byte Padding;
 }
+public struct GBLOCK
+{
+    public byte Option;
+    public byte SubOption;
+    public UInt16 BlockLength;
+    public UInt16 BlockInfo;
+}
+public struct DPTBLOCK
+{
+    public byte Option;
+    public byte SubOption;//0x02 0x01: DeviceVendorValue, the type of station
+    public UInt16 BlockLength;
+    public UInt16 BlockInfo;
+    public string DeviceVendorValue;
+    public byte Padding;
+}
+public struct DIDBLOCK
+{
+    public byte Option;
+    public byte SubOption;//0x02 0x03: DeviceID
+    public UInt16 BlockLength;
+    public UInt16 BlockInfo;
+    public UInt16 VendorID;
+    public UInt16 DeviceID;
+}
+public struct DREBLOCK
+{
+    public byte Option;
+    public byte SubOption;//0x02 0x04: DeviceRole
+    public UInt16 BlockLength;
+    public UInt16 BlockInfo;
+    public byte DeviceRole;
+    public byte Padding;
+}
+public struct IPBLCOK
+{
+    public byte Option;
+    public byte SubOption;//0x01 0x02: IP parameter
+    public UInt16 BlockLength;
+    public UInt16 BlockInfo;
+    public byte[] IPAddress;
+    public byte[] SubnetMask;
+    public byte[] StandardGateway;
+}

@@ -20,6 +20,41 @@ public struct Parameters_7663
     public ushort pfn_total_output;
 }
 
+public struct CommonParameter_7662
+{
+    public byte Modbus_type;
+    public byte Modbus_Format;
+    public byte Stop_mode;
+    public byte Byte_Order;
+    public byte Output_mode;
+    public byte Modbus_Device_ID;
+    public ushort Polling_interval_time;
+    public ushort Timeout_value;
+    public ushort total_module_cnt;
+}
+
+public struct ComportParameter_7662
+{
+    public byte baudidx;
+    public byte linectlidx;
+    public byte databit;
+    public byte parity;
+    public byte stopbit;
+}
+
+public struct CommonParameter_7663
+{
+    public byte Modbus_type;
+    public byte Stop_mode;
+    public byte Byte_Order;
+    public byte Output_mode;
+    public byte Modbus_Device_ID;
+    public byte TCP_Connect_Num;
+    public ushort Polling_interval_time;
+    public ushort Timeout_value;
+    public ushort total_module_cnt;
+}
+
 public struct ModuleParameter_7662
 {
     public byte Device_ID;//565只有0x01和0x02

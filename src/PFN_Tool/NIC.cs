@@ -139,7 +139,7 @@ namespace PFN_Tool
             int mac_seg = 0;
 			int i;
 
-			Ini.IniFile ini = new Ini.IniFile(Directory.GetCurrentDirectory() + "\\configure.ini"); 
+			Ini.IniFile ini = new Ini.IniFile(Path.Combine(Directory.GetCurrentDirectory(), "configure.ini")); 
             ini_mac_fun     = ini.IniReadValue("ETHERNET_INTERFACE", "Static_Mac");
             ini_mac_addr    = ini.IniReadValue("ETHERNET_INTERFACE", "Mac_Addr");
 
