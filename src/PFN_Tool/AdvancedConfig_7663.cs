@@ -9,6 +9,135 @@ namespace PFN_Tool
 {
     public partial class AdvancedConfig_7663 : Form
     {
+        public MainForm mainform;
+        public int dev_index;
+        public System.Net.Sockets.Socket dev_sock;
+        public bool IsDeviceRestart = false;
+
+        private const int Max_Module = 100;         //commands
+        private const int Max_Client = 8;           //Modbus/TCP servers
+        private const ushort Max_Length = 512;      //PROFINET I/O bytes
+        private const ushort Sys_In_Len = 0;
+        private const ushort Sys_Out_Len = 0;
+        private const int MPrmPolling_lowbound = 10;
+        private const int MPrmPolling_upbound = 10000;
+        private const int MPrmTimeout_lowbound = 100;
+        private const int MPrmTimeout_upbound = 10000;
+        private const int MPrmReconn_lowbound = 100;
+        private const int MPrmReconn_upbound = 65535;
+
+        private Parameters_7663 ModbusPrm;
+        private CmdTest[] CmdTestModule = new CmdTest[Max_Module];
+        private ushort PFN_TOTAL_INPUT = 0;
+        private ushort PFN_TOTAL_OUTPUT = 0;
+        private bool StartModbusTest = false;
+        private int ModbusTestErrCnt = 0;
+        private bool plc_status = false;
+        private bool Poll_Get_PLC_Connection = false;
+        private byte rsw_value = 0xff;
+        private byte module_select = 0xff;
+        private string Logfile = "";
+        private string[] Funcodelist = { "1 (RDO)", "2 (RDI)", "3 (RAO)", "4 (RAI)", "5 (WDO)", "6 (WAO)", "15 (WDO)", "16 (WAO)" };
+        private string[] Slavetypelist = { "DO", "DI", "AO", "AI" };
+
+        public struct CmdTest
+        {
+            public byte[] data;
+        }
+
+        public AdvancedConfig_7663(MainForm myForm, int index, System.Net.Sockets.Socket sock)
+        {
+            int recv_len = 0;
+            byte[] recv_buf = new byte[128];
+            string str;
+
+            InitializeComponent();
+
+            mainform = myForm;
+            dev_index = index;
+            dev_sock = sock;
+
+            ModbusPrm.module = new ModuleParameter_7663[Max_Module];
+            for (int i = 0; i < Max_Module; i++)
+            {
+                ModbusPrm.module[i].safeval = new byte[Max_Length];
+                CmdTestModule[i].data = new byte[Max_Length];
+            }
+            ModbusPrm.ip = new IPParameter_7663[Max_Client];
+            for (int i = 0; i < Max_Client; i++)
+            {
+                ModbusPrm.ip[i].addr = new byte[4];
+                ModbusPrm.ip[i].reconntime = 1000;
+                ModbusPrm.ip[i].port = 502;
+            }
+
+            type_LB.Text = mainform.cmodule.dcp_info.sub[dev_index].device_type;
+            if (cmd_send_recv(0xA002, 0, null, 0, ref recv_buf, ref recv_len) == false)
+            {
+                MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (recv_len > 0)
+            {
+                str = System.Text.Encoding.Default.GetString(recv_buf);
+                if (str.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
+                {
+                    MessageBox.Show("Have an unsupported command (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else if (str.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
+                {
+                    MessageBox.Show("Command failed (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                else
+                {
+                    fw_ver_LB.Text = str;
+                }
+            }
+
+            MPrmType_CB.SelectedIndex = 0;
+            MPrmBtOrder_CB.SelectedIndex = 0;
+            MPrmStopmode_CB.SelectedIndex = 0;
+            MPrmOutputmode_CB.SelectedIndex = 0;
+
+            timer1.Enabled = true;
+            timer2.Enabled = true;
+            timer3.Enabled = true;
+        }
+
+        private bool cmd_send_recv(ushort cmd_type, ushort cmd_index, byte[] send_buf, ushort send_len, ref byte[] recv_buf, ref int recv_buf_len)
+        {
+            return GatewayCommand.cmd_send_recv(dev_sock, cmd_type, cmd_index, send_buf, send_len, ref recv_buf, ref recv_buf_len);
+        }
+
+        private void Get_Rotary_Switch_Value()
+        {
+            rsw_value = GatewayCommand.Get_Rotary_Switch_Value(dev_sock);
+        }
+
+        private bool Get_PLC_Connection_Status()
+        {
+            return GatewayCommand.Get_PLC_Connection_Status(dev_sock, ref plc_status);
+        }
+
+        private void Get_ModuleSelect()
+        {
+            module_select = GatewayCommand.Get_ModuleSelect(dev_sock);
+        }
+
+        //the Modbus test tab lists the request commands
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedIndex == 1)
+            {
+                CmdList_DGV.Rows.Clear();
+                CmdTest_DGV.Rows.Clear();
+                for (int i = 0; i < ReqCmd_DGV.Rows.Count; i++)
+                {
+                    CmdList_DGV.Rows.Add(ReqCmd_DGV.Rows[i].Cells[0].Value, ReqCmd_DGV.Rows[i].Cells[1].Value, ReqCmd_DGV.Rows[i].Cells[2].Value, ReqCmd_DGV.Rows[i].Cells[3].Value, ReqCmd_DGV.Rows[i].Cells[4].Value);
+                    CmdList_DGV.Rows[i].HeaderCell.Value = (i + 1).ToString();
+                }
+            }
+        }
+
         #region event in the form
         private void MPrmSlaveID_TB_KeyPress(object sender, KeyPressEventArgs e)
         {
