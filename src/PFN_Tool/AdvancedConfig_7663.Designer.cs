@@ -351,8 +351,8 @@ namespace PFN_Tool
             this.MPrmType_CB.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.MPrmType_CB.FormattingEnabled = true;
             this.MPrmType_CB.Items.AddRange(new object[] {
-            "Modbus/TCP Client (Master)",
-            "Modbus/TCP Server (Slave)"});
+            "TCP Client (Master)",
+            "TCP Server (Slave)"});
             this.MPrmType_CB.Location = new System.Drawing.Point(150, 24);
             this.MPrmType_CB.Name = "MPrmType_CB";
             this.MPrmType_CB.Size = new System.Drawing.Size(135, 20);
@@ -919,31 +919,31 @@ namespace PFN_Tool
             // 
             // ReqCmd_Col0
             // 
-            this.ReqCmd_Col0.HeaderText = "Server Index";
+            this.ReqCmd_Col0.HeaderText = "Server";
             this.ReqCmd_Col0.Name = "ReqCmd_Col0";
             this.ReqCmd_Col0.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col0.Width = 55;
+            this.ReqCmd_Col0.Width = 50;
             // 
             // ReqCmd_Col1
             // 
             this.ReqCmd_Col1.HeaderText = "Slave ID";
             this.ReqCmd_Col1.Name = "ReqCmd_Col1";
             this.ReqCmd_Col1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col1.Width = 50;
+            this.ReqCmd_Col1.Width = 55;
             // 
             // ReqCmd_Col2
             // 
             this.ReqCmd_Col2.HeaderText = "Function Code";
             this.ReqCmd_Col2.Name = "ReqCmd_Col2";
             this.ReqCmd_Col2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col2.Width = 80;
+            this.ReqCmd_Col2.Width = 95;
             // 
             // ReqCmd_Col3
             // 
             this.ReqCmd_Col3.HeaderText = "Start Addr.";
             this.ReqCmd_Col3.Name = "ReqCmd_Col3";
             this.ReqCmd_Col3.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col3.Width = 70;
+            this.ReqCmd_Col3.Width = 75;
             // 
             // ReqCmd_Col4
             // 
@@ -954,21 +954,21 @@ namespace PFN_Tool
             // 
             // ReqCmd_Col5
             // 
-            this.ReqCmd_Col5.HeaderText = "Word Order";
+            this.ReqCmd_Col5.HeaderText = "Swap";
             this.ReqCmd_Col5.Name = "ReqCmd_Col5";
             this.ReqCmd_Col5.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col5.Width = 50;
+            this.ReqCmd_Col5.Width = 45;
             // 
             // ReqCmd_Col6
             // 
-            this.ReqCmd_Col6.HeaderText = "PFN Input Addr.";
+            this.ReqCmd_Col6.HeaderText = "PFN Input";
             this.ReqCmd_Col6.Name = "ReqCmd_Col6";
             this.ReqCmd_Col6.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col6.Width = 70;
+            this.ReqCmd_Col6.Width = 65;
             // 
             // ReqCmd_Col7
             // 
-            this.ReqCmd_Col7.HeaderText = "PFN Output Addr.";
+            this.ReqCmd_Col7.HeaderText = "PFN Output";
             this.ReqCmd_Col7.Name = "ReqCmd_Col7";
             this.ReqCmd_Col7.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.ReqCmd_Col7.Width = 70;
@@ -998,7 +998,7 @@ namespace PFN_Tool
             // 
             // CmdList_Col0
             // 
-            this.CmdList_Col0.HeaderText = "Server Index";
+            this.CmdList_Col0.HeaderText = "Server";
             this.CmdList_Col0.Name = "CmdList_Col0";
             this.CmdList_Col0.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.CmdList_Col0.Width = 60;
@@ -1008,14 +1008,14 @@ namespace PFN_Tool
             this.CmdList_Col1.HeaderText = "Slave ID";
             this.CmdList_Col1.Name = "CmdList_Col1";
             this.CmdList_Col1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.CmdList_Col1.Width = 60;
+            this.CmdList_Col1.Width = 65;
             // 
             // CmdList_Col2
             // 
             this.CmdList_Col2.HeaderText = "Function Code";
             this.CmdList_Col2.Name = "CmdList_Col2";
             this.CmdList_Col2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.CmdList_Col2.Width = 90;
+            this.CmdList_Col2.Width = 100;
             // 
             // CmdList_Col3
             // 
@@ -1345,8 +1345,7 @@ namespace PFN_Tool
             // 
             // AdvancedConfig_7663
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.Sdev_BTN);
