@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace PFN_Tool
 {
-    public partial class AdvancedConfig : System.Windows.Forms.Form
+    public partial class AdvancedConfig_7662 : System.Windows.Forms.Form
     {
         private bool check_IO_length(int mode)
         {
