@@ -141,6 +141,11 @@ namespace PFN_Tool
                     dio_form.ShowDialog();
                     restart = dio_form.IsDeviceRestart;
                     break;
+                case "GW-7662":
+                    AdvancedConfig_7662 gw7662_form = new AdvancedConfig_7662(this, index, sock);
+                    gw7662_form.ShowDialog();
+                    restart = gw7662_form.IsDeviceRestart;
+                    break;
                 default:
                     MessageBox.Show("Unknow device type (" + cmodule.dcp_info.sub[index].device_type + ") !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;

@@ -1,16 +1,32 @@
 // Part of the device stand-in (see Program.cs): GW-7662 / GW-7663 gateway commands, state in memory.
+// Blocks that start with a 2-byte big-endian length end with the XOR of all bytes before it (checked as the forms do).
+using System;
 using System.Collections.Generic;
 
 namespace DeviceStandin
 {
     public class GatewayDevice : StandinDevice
     {
+        public const int IMAGE_SIZE = 512;
+
         public string Firmware = "v1.2";
         public byte RotarySwitch = 0;
         public byte ModuleSelect = 0;
-        protected Dictionary<int, byte[]> settings = new Dictionary<int, byte[]>();     // C001 by Index
-        protected Dictionary<int, byte[]> safe_values = new Dictionary<int, byte[]>();  // C00A by Index
-        protected byte[] test_output = new byte[0];
+        public Dictionary<int, byte[]> settings = new Dictionary<int, byte[]>();     // C001 by Index (0 settings, 1 test settings)
+        public Dictionary<int, byte[]> safe_values = new Dictionary<int, byte[]>();  // C00A by Index (alignment mode 0..3)
+        public byte[] test_output = new byte[IMAGE_SIZE];                            // C003; C004 reads it back as the input image
+        // Pairs (module, error code), error codes as the forms list them (11 Device Failed to Respond, 12 Response Message Timeout, 13 CRC(LRC) Error).
+        public List<byte> diagnostics = new List<byte> { 1, 12 };
+        public List<byte> history_diagnostics = new List<byte> { 1, 12, 2, 11, 1, 13 };
+        // Communication log: seconds (4), microseconds (4), protocol id | 0x80 for Rx (1), frame length (4), frame;
+        // a 2-byte frame is an error record (its first byte an error code).
+        public List<byte[]> log_records = new List<byte[]>
+        {
+            LogRecord(1000, 0, 1, false, new byte[] { 0x01, 0x01, 0x00, 0x00, 0x00, 0x08, 0x3D, 0xCC }),
+            LogRecord(1000, 20000, 1, true, new byte[] { 0x01, 0x01, 0x01, 0x5A, 0xD1, 0xB3 }),
+            LogRecord(1100, 0, 3, false, new byte[] { 0x02, 0x03, 0x00, 0x00, 0x00, 0x01, 0x84, 0x39 }),
+            LogRecord(1100, 500000, 3, true, new byte[] { 12, 0 }),
+        };
 
         public override byte[] Handle(ushort type, ushort index, byte[] payload)
         {
@@ -19,24 +35,40 @@ namespace DeviceStandin
                 case 0xA002:
                     return Text(Firmware);
                 case 0xC001:
+                    if (!BlockOK(payload)) return Text("command failed");
                     settings[index] = payload;
                     return Text("command ok");
                 case 0xC002:
                     return settings.ContainsKey(0) ? settings[0] : Text("SFS empty");
                 case 0xC00A:
+                    if (!BlockOK(payload)) return Text("command failed");
                     safe_values[index] = payload;
                     return Text("command ok");
                 case 0xC00B:
-                    return safe_values.ContainsKey(index) ? safe_values[index] : Text("SFS empty");
+                    return safe_values.ContainsKey(index) ? safe_values[index] : Block(new byte[0]);
                 case 0xC003:
-                    test_output = payload;
+                    // Index 0: output address (2) and data written to the output image; other Index: no data.
+                    if (!BlockOK(payload) || payload.Length < 5) return Text("command failed");
+                    int addr = (payload[2] << 8) | payload[3];
+                    if (index == 0)
+                    {
+                        if (addr + payload.Length - 5 > IMAGE_SIZE) return Text("command failed");
+                        Array.Copy(payload, 4, test_output, addr, payload.Length - 5);
+                    }
                     return Text("command ok");
                 case 0xC004:
-                    return test_output;
+                    return Block(test_output);
                 case 0xC005:
                     return Text("command ok");
                 case 0xAFFB:
-                    return new byte[] { 1 };
+                    return Pairs(diagnostics);
+                case 0xAFFC:
+                    return Pairs(history_diagnostics);
+                case 0xB001:
+                    // record count, index of the next record to write (the log has not wrapped)
+                    return new byte[] { (byte)log_records.Count, (byte)log_records.Count };
+                case 0xB002:
+                    return index < log_records.Count ? log_records[index] : Text("command failed");
                 case 0xAFFD:
                     return new byte[] { RotarySwitch };
                 case 0xAFFE:
@@ -45,6 +77,52 @@ namespace DeviceStandin
                     return new byte[] { PlcConnection };
             }
             return null;
+        }
+
+        // The diagnostic pairs; the single byte 1 when there are none.
+        protected static byte[] Pairs(List<byte> pairs)
+        {
+            return pairs.Count > 0 ? pairs.ToArray() : new byte[] { 1 };
+        }
+
+        public static bool BlockOK(byte[] block)
+        {
+            byte sum = 0;
+
+            if (block.Length < 3 || ((block[0] << 8) | block[1]) != block.Length) return false;
+            for (int i = 0; i < block.Length - 1; i++) sum ^= block[i];
+            return sum == block[block.Length - 1];
+        }
+
+        public static byte[] Block(byte[] data)
+        {
+            byte[] block = new byte[data.Length + 3];
+
+            block[0] = (byte)(block.Length >> 8);
+            block[1] = (byte)block.Length;
+            data.CopyTo(block, 2);
+            for (int i = 0; i < block.Length - 1; i++) block[block.Length - 1] ^= block[i];
+            return block;
+        }
+
+        protected static byte[] LogRecord(uint sec, uint usec, byte protocol, bool rx, byte[] frame)
+        {
+            byte[] record = new byte[13 + frame.Length];
+
+            PutU32(record, 0, sec);
+            PutU32(record, 4, usec);
+            record[8] = (byte)(protocol | (rx ? 0x80 : 0));
+            PutU32(record, 9, (uint)frame.Length);
+            frame.CopyTo(record, 13);
+            return record;
+        }
+
+        private static void PutU32(byte[] buf, int at, uint value)
+        {
+            buf[at] = (byte)(value >> 24);
+            buf[at + 1] = (byte)(value >> 16);
+            buf[at + 2] = (byte)(value >> 8);
+            buf[at + 3] = (byte)value;
         }
     }
 }
