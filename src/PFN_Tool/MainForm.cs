@@ -194,6 +194,7 @@ namespace PFN_Tool
             device.Open(DeviceModes.Promiscuous, 20);
             try
             {
+                device.NonBlockingMode = true;
                 device.Filter = "ether proto 0x8892";
                 device.SendPacket(frame);
                 int expire_time = Environment.TickCount + DCP_WAIT_TIME;
@@ -202,6 +203,7 @@ namespace PFN_Tool
                     PacketCapture capture;
                     if (device.GetNextPacket(out capture) != GetPacketStatus.PacketRead)
                     {
+                        System.Threading.Thread.Sleep(1);
                         continue;
                     }
                     byte[] data = capture.GetPacket().Data;

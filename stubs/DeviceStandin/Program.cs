@@ -72,6 +72,7 @@ namespace DeviceStandin
                 throw new ArgumentException("no pcap device " + pcap_name);
             }
             standin.pcap.Open(DeviceModes.Promiscuous, 20);
+            standin.pcap.NonBlockingMode = true;
             standin.pcap.Filter = "ether proto 0x8892";
             new Thread(standin.DcpLoop) { IsBackground = true }.Start();
             return standin;
@@ -85,7 +86,10 @@ namespace DeviceStandin
                 listener.Stop();
             }
             Thread.Sleep(100);
-            pcap.Close();
+            lock (pcap)
+            {
+                pcap.Close();
+            }
         }
 
         // ---------------- DCP ----------------
@@ -99,6 +103,10 @@ namespace DeviceStandin
                     if (pcap.GetNextPacket(out capture) == GetPacketStatus.PacketRead)
                     {
                         DcpRequest(capture.GetPacket().Data);
+                    }
+                    else
+                    {
+                        Thread.Sleep(1);
                     }
                 }
                 catch (Exception)

@@ -12,13 +12,17 @@ namespace PFN_Tool.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        // Runs action; each message box shown meanwhile is answered with answer (or its only button) and its text recorded.
+        private static Stack<List<string>> answering = new Stack<List<string>>();
+
+        // Runs action; each message box shown meanwhile is answered with answer (or its first button) and its text
+        // recorded. Nested, the innermost answers.
         public static List<string> Answering(DialogResult answer, Action action)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                if (answering.Peek() != texts) return;
                 foreach (Form form in new List<Form>(OpenForms()))
                 {
                     if (form.GetType().Name != "MessageBoxForm" || !form.Visible) continue;
@@ -33,6 +37,7 @@ namespace PFN_Tool.Tests
                     (match ?? first).PerformClick();
                 }
             };
+            answering.Push(texts);
             timer.Start();
             try
             {
@@ -42,6 +47,7 @@ namespace PFN_Tool.Tests
             {
                 timer.Stop();
                 timer.Dispose();
+                answering.Pop();
             }
             return texts;
         }
@@ -83,7 +89,24 @@ namespace PFN_Tool.Tests
                 timer.Dispose();
             }
             if (failure != null) throw new Exception("in the dialog: " + failure.Message, failure);
-            Assert.True(done, typeof(T).Name + " was not shown");
+        }
+
+        // Searches on lo from the main window and opens the form of the device listed with that IP with the Advanced
+        // button; body runs on the open form. Returns the main window.
+        public static MainForm OpenFromMain<T>(string ip, Action<T> body) where T : Form
+        {
+            bool shown = false;
+            MainForm main = MainFormTests.OpenOnLoopback();
+            main.Show();
+            foreach (ListViewItem item in MainFormTests.Search(main).Items)
+            {
+                item.Selected = item.SubItems[2].Text == ip;
+            }
+            List<string> texts = Answering(DialogResult.OK, () =>
+                WithDialog<T>(() => Call(main, "advanced_BTN_Click", null, EventArgs.Empty), form => { shown = true; body(form); }));
+            main.Close();
+            Assert.True(shown, typeof(T).Name + " was not shown: " + string.Join(" / ", texts));
+            return main;
         }
 
         private static IEnumerable<Form> OpenForms()
