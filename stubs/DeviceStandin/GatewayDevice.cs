@@ -18,14 +18,14 @@ namespace DeviceStandin
         // Pairs (module, error code), error codes as the forms list them (11 Device Failed to Respond, 12 Response Message Timeout, 13 CRC(LRC) Error).
         public List<byte> diagnostics = new List<byte> { 1, 12 };
         public List<byte> history_diagnostics = new List<byte> { 1, 12, 2, 11, 1, 13 };
-        // Communication log: seconds (4), microseconds (4), protocol id | 0x80 for Rx (1), frame length (4), frame;
-        // a 2-byte frame is an error record (its first byte an error code).
+        // Communication log: time (4) and an offset (4) that the form adds up into its Timestamp(ms), protocol id | 0x80 for Rx (1),
+        // frame length (4), frame; a 2-byte frame is an error record (its first byte an error code).
         public List<byte[]> log_records = new List<byte[]>
         {
             LogRecord(1000, 0, 1, false, new byte[] { 0x01, 0x01, 0x00, 0x00, 0x00, 0x08, 0x3D, 0xCC }),
-            LogRecord(1000, 20000, 1, true, new byte[] { 0x01, 0x01, 0x01, 0x5A, 0xD1, 0xB3 }),
+            LogRecord(1000, 20, 1, true, new byte[] { 0x01, 0x01, 0x01, 0x5A, 0xD1, 0xB3 }),
             LogRecord(1100, 0, 3, false, new byte[] { 0x02, 0x03, 0x00, 0x00, 0x00, 0x01, 0x84, 0x39 }),
-            LogRecord(1100, 500000, 3, true, new byte[] { 12, 0 }),
+            LogRecord(1100, 50, 3, true, new byte[] { 12, 0 }),
         };
 
         public override byte[] Handle(ushort type, ushort index, byte[] payload)
@@ -105,12 +105,12 @@ namespace DeviceStandin
             return block;
         }
 
-        protected static byte[] LogRecord(uint sec, uint usec, byte protocol, bool rx, byte[] frame)
+        protected static byte[] LogRecord(uint time, uint offset, byte protocol, bool rx, byte[] frame)
         {
             byte[] record = new byte[13 + frame.Length];
 
-            PutU32(record, 0, sec);
-            PutU32(record, 4, usec);
+            PutU32(record, 0, time);
+            PutU32(record, 4, offset);
             record[8] = (byte)(protocol | (rx ? 0x80 : 0));
             PutU32(record, 9, (uint)frame.Length);
             frame.CopyTo(record, 13);

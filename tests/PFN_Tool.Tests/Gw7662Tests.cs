@@ -319,7 +319,7 @@ namespace PFN_Tool.Tests
                 DataGridView log = C<DataGridView>(form, "Log_dataGridView");
                 Assert.Equal(4, log.Rows.Count);
                 Assert.Equal(new[] { "1000", "RDO", "Tx", "01 01 00 00 00 08 3D CC" }, Row(log, 0));
-                Assert.Equal(new[] { "501100", "RAO", "Rx", "Response Message Timeout" }, Row(log, 3));   // seconds + microseconds, as the form adds them
+                Assert.Equal(new[] { "1150", "RAO", "Rx", "Response Message Timeout" }, Row(log, 3));
 
                 string dir = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\x");
                 try
