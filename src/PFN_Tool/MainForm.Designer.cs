@@ -27,6 +27,18 @@ namespace PFN_Tool
             this.gateway_CH = new System.Windows.Forms.ColumnHeader();
             this.mac_CH = new System.Windows.Forms.ColumnHeader();
             this.advanced_BTN = new System.Windows.Forms.Button();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.ip_TB = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.mask_TB = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.gateway_TB = new System.Windows.Forms.TextBox();
+            this.setIP_BTN = new System.Windows.Forms.Button();
+            this.label5 = new System.Windows.Forms.Label();
+            this.name_TB = new System.Windows.Forms.TextBox();
+            this.setName_BTN = new System.Windows.Forms.Button();
+            this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
             // label1
@@ -86,6 +98,7 @@ namespace PFN_Tool
             this.dev_listView.UseCompatibleStateImageBehavior = false;
             this.dev_listView.View = System.Windows.Forms.View.Details;
             this.dev_listView.DoubleClick += new System.EventHandler(this.advanced_BTN_Click);
+            this.dev_listView.SelectedIndexChanged += new System.EventHandler(this.dev_listView_SelectedIndexChanged);
             // 
             // type_CH
             // 
@@ -127,11 +140,115 @@ namespace PFN_Tool
             this.advanced_BTN.UseVisualStyleBackColor = true;
             this.advanced_BTN.Click += new System.EventHandler(this.advanced_BTN_Click);
             // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.ip_TB);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.mask_TB);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.gateway_TB);
+            this.groupBox1.Controls.Add(this.setIP_BTN);
+            this.groupBox1.Controls.Add(this.label5);
+            this.groupBox1.Controls.Add(this.name_TB);
+            this.groupBox1.Controls.Add(this.setName_BTN);
+            this.groupBox1.Location = new System.Drawing.Point(12, 318);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(660, 80);
+            this.groupBox1.TabIndex = 6;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Device Settings";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(8, 23);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(20, 12);
+            this.label2.TabIndex = 0;
+            this.label2.Text = "IP :";
+            // 
+            // ip_TB
+            // 
+            this.ip_TB.Location = new System.Drawing.Point(40, 20);
+            this.ip_TB.Name = "ip_TB";
+            this.ip_TB.Size = new System.Drawing.Size(110, 22);
+            this.ip_TB.TabIndex = 1;
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(160, 23);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(36, 12);
+            this.label3.TabIndex = 2;
+            this.label3.Text = "Mask :";
+            // 
+            // mask_TB
+            // 
+            this.mask_TB.Location = new System.Drawing.Point(205, 20);
+            this.mask_TB.Name = "mask_TB";
+            this.mask_TB.Size = new System.Drawing.Size(110, 22);
+            this.mask_TB.TabIndex = 3;
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(325, 23);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(50, 12);
+            this.label4.TabIndex = 4;
+            this.label4.Text = "Gateway :";
+            // 
+            // gateway_TB
+            // 
+            this.gateway_TB.Location = new System.Drawing.Point(385, 20);
+            this.gateway_TB.Name = "gateway_TB";
+            this.gateway_TB.Size = new System.Drawing.Size(110, 22);
+            this.gateway_TB.TabIndex = 5;
+            // 
+            // setIP_BTN
+            // 
+            this.setIP_BTN.Location = new System.Drawing.Point(545, 18);
+            this.setIP_BTN.Name = "setIP_BTN";
+            this.setIP_BTN.Size = new System.Drawing.Size(100, 25);
+            this.setIP_BTN.TabIndex = 6;
+            this.setIP_BTN.Text = "Set IP";
+            this.setIP_BTN.UseVisualStyleBackColor = true;
+            this.setIP_BTN.Click += new System.EventHandler(this.setIP_BTN_Click);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(8, 53);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(36, 12);
+            this.label5.TabIndex = 7;
+            this.label5.Text = "Name :";
+            // 
+            // name_TB
+            // 
+            this.name_TB.Location = new System.Drawing.Point(55, 50);
+            this.name_TB.Name = "name_TB";
+            this.name_TB.Size = new System.Drawing.Size(440, 22);
+            this.name_TB.TabIndex = 8;
+            // 
+            // setName_BTN
+            // 
+            this.setName_BTN.Location = new System.Drawing.Point(545, 48);
+            this.setName_BTN.Name = "setName_BTN";
+            this.setName_BTN.Size = new System.Drawing.Size(100, 25);
+            this.setName_BTN.TabIndex = 9;
+            this.setName_BTN.Text = "Set Name";
+            this.setName_BTN.UseVisualStyleBackColor = true;
+            this.setName_BTN.Click += new System.EventHandler(this.setName_BTN_Click);
+            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(802, 356);
+            this.ClientSize = new System.Drawing.Size(802, 410);
+            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.advanced_BTN);
             this.Controls.Add(this.dev_listView);
             this.Controls.Add(this.search_BTN);
@@ -142,6 +259,8 @@ namespace PFN_Tool
             this.MaximizeBox = false;
             this.Name = "MainForm";
             this.Text = "PFN Tool";
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -159,5 +278,16 @@ namespace PFN_Tool
         private System.Windows.Forms.ColumnHeader gateway_CH;
         private System.Windows.Forms.ColumnHeader mac_CH;
         private System.Windows.Forms.Button advanced_BTN;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox ip_TB;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TextBox mask_TB;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox gateway_TB;
+        private System.Windows.Forms.Button setIP_BTN;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.TextBox name_TB;
+        private System.Windows.Forms.Button setName_BTN;
     }
 }

@@ -157,6 +157,89 @@ namespace PFN_Tool
             }
         }
 
+        private void dev_listView_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (dev_listView.SelectedIndices.Count == 1)
+            {
+                STRUC_DCP_SubInfo sub = cmodule.dcp_info.sub[dev_listView.SelectedIndices[0]];
+                ip_TB.Text = sub.device_ip;
+                mask_TB.Text = sub.device_mask;
+                gateway_TB.Text = sub.device_gateway;
+                name_TB.Text = sub.device_name;
+            }
+        }
+
+        private void setIP_BTN_Click(object sender, EventArgs e)
+        {
+            TextBox[] text_boxes = { ip_TB, mask_TB, gateway_TB };
+            byte[] value = new byte[14];    // BlockQualifier (1: save permanent), IP, mask, gateway
+            byte[][] addrs = new byte[3][];
+            IPAddress addr;
+
+            value[1] = 1;
+            for (int k = 0; k < 3; k++)
+            {
+                if (text_boxes[k].Text.Split('.').Length != 4 || !IPAddress.TryParse(text_boxes[k].Text, out addr))
+                {
+                    MessageBox.Show(text_boxes[k].Text + " is not an IP address !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                addrs[k] = addr.GetAddressBytes();
+                addrs[k].CopyTo(value, 2 + 4 * k);
+            }
+            int i = dcp_set(1, 2, value);
+            if (i >= 0)
+            {
+                set_ip_parameter(ref cmodule.dcp_info.sub[i], addrs[0], addrs[1], addrs[2]);
+                show_device(i);
+            }
+        }
+
+        private void setName_BTN_Click(object sender, EventArgs e)
+        {
+            byte[] name = Encoding.ASCII.GetBytes(name_TB.Text);
+            byte[] value = new byte[2 + name.Length];   // BlockQualifier (1: save permanent), name of station
+
+            value[1] = 1;
+            name.CopyTo(value, 2);
+            int i = dcp_set(2, 2, value);
+            if (i >= 0)
+            {
+                cmodule.dcp_info.sub[i].device_name = name_TB.Text;
+                show_device(i);
+            }
+        }
+
+        // Sets one block of the device chosen in the list with a DCP Set; its index when the device did it, else -1.
+        private int dcp_set(byte option, byte suboption, byte[] value)
+        {
+            if (dev_listView.SelectedIndices.Count != 1)
+            {
+                return -1;
+            }
+            int i = dev_listView.SelectedIndices[0];
+            byte[] blocks = new byte[4 + value.Length + value.Length % 2];
+            blocks[0] = option;
+            blocks[1] = suboption;
+            blocks[2] = (byte)(value.Length >> 8);
+            blocks[3] = (byte)value.Length;
+            value.CopyTo(blocks, 4);
+
+            List<byte[]> answers = dcp_send_recv(cmodule.dcp_info.sub[i].device_mac_b, 0xFEFD, 0xFEFD, 4, blocks, 1);
+            if (answers.Count == 0)
+            {
+                MessageBox.Show("No answer from the device !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return -1;
+            }
+            L2PNT_DCP dcp = dcp_read(answers[0], ref cmodule.dcp_info.sub[i]);
+            if (dcp.Set.Block.BlockError != 0)
+            {
+                MessageBox.Show("The device refused the setting (BlockError " + dcp.Set.Block.BlockError + ") !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return -1;
+            }
+            return i;
+        }
+
         private void show_device(int i)
         {
             STRUC_DCP_SubInfo sub = cmodule.dcp_info.sub[i];

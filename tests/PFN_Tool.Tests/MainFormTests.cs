@@ -27,6 +27,18 @@ namespace PFN_Tool.Tests
             return Ui.Get<ListView>(main, "dev_listView");
         }
 
+        // The main window shown, searched on lo, with the device of that IP chosen in the list.
+        internal static MainForm SearchAndChoose(string ip)
+        {
+            MainForm main = MainFormTests.OpenOnLoopback();
+            main.Show();
+            foreach (ListViewItem item in MainFormTests.Search(main).Items)
+            {
+                item.Selected = item.SubItems[2].Text == ip;
+            }
+            return main;
+        }
+
         [Fact]
         public void Search_lists_the_devices_that_answer()
         {

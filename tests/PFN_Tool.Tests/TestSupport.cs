@@ -96,12 +96,7 @@ namespace PFN_Tool.Tests
         public static MainForm OpenFromMain<T>(string ip, Action<T> body) where T : Form
         {
             bool shown = false;
-            MainForm main = MainFormTests.OpenOnLoopback();
-            main.Show();
-            foreach (ListViewItem item in MainFormTests.Search(main).Items)
-            {
-                item.Selected = item.SubItems[2].Text == ip;
-            }
+            MainForm main = MainFormTests.SearchAndChoose(ip);
             List<string> texts = Answering(DialogResult.OK, () =>
                 WithDialog<T>(() => Call(main, "advanced_BTN_Click", null, EventArgs.Empty), form => { shown = true; body(form); }));
             main.Close();
