@@ -146,6 +146,12 @@ namespace PFN_Tool
                     gw7662_form.ShowDialog();
                     restart = gw7662_form.IsDeviceRestart;
                     break;
+                case "GW-7663":
+                    AdvancedConfig_7663 gw7663_form = new AdvancedConfig_7663(this, index, sock);
+                    gw7663_form.ShowDialog();
+                    restart = gw7663_form.IsDeviceRestart;
+                    gw7663_form.Dispose();      // its timers poll the device: they end with the form
+                    break;
                 default:
                     MessageBox.Show("Unknow device type (" + cmodule.dcp_info.sub[index].device_type + ") !!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;

@@ -21,8 +21,9 @@ namespace DeviceStandin
             switch (type)
             {
                 case "GW-7662":
-                case "GW-7663":
                     return new GatewayDevice();
+                case "GW-7663":
+                    return new Gw7663Device();
                 default:
                     return new DioDevice();
             }
