@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandin;
 using Xunit;
@@ -211,6 +213,39 @@ namespace PFN_Tool.Tests
             {
                 standin.Stop();
             }
+        }
+
+        [Fact]
+        public void T7_settings_saved_to_a_file_load_back()
+        {
+            string ini = Path.Combine(Path.GetTempPath(), "gw7663_test.ini");
+            File.Delete(ini);
+            try
+            {
+                Run((f, s) =>
+                {
+                    TwoServersTwoCommands(f);
+                    FileDialogAnswer(f, "saveFileDialog1", ini, "Sfile_BTN_Click");
+                    Assert.Contains("server_1_port=1502", File.ReadAllText(ini).Replace(" ", ""));
+
+                    Index(f, "MPrmType_CB", 1);     // server (slave): the commands go
+                    FileDialogAnswer(f, "openFileDialog1", ini, "Lfile_BTN_Click");
+                    Assert.Equal("2", C<TextBox>(f, "MPrmConnnum_TB").Text);
+                    Assert.Equal(new[] { "1", "2", "16 (WAO)", "10", "2", "No", "N/A", "0~3" }, Row(C<DataGridView>(f, "ReqCmd_DGV"), 1));
+                    Assert.Equal(new[] { 10, 9, 1502, 3000 }, new int[] { Prm(f).ip[1].addr[0], Prm(f).ip[1].addr[3], Prm(f).ip[1].port, Prm(f).ip[1].reconntime });
+                });
+            }
+            finally
+            {
+                File.Delete(ini);
+            }
+        }
+
+        // The file dialog the handler shows is answered with path (Gw7662Tests.FileDialogAnswer).
+        private static void FileDialogAnswer(AdvancedConfig_7663 f, string dialog, string path, string handler)
+        {
+            Action click = () => Click(f, handler);
+            typeof(Gw7662Tests).GetMethod("FileDialogAnswer", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { C<FileDialog>(f, dialog), path, click });
         }
 
         [Fact]
