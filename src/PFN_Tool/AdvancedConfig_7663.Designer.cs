@@ -909,7 +909,7 @@ namespace PFN_Tool
             this.ReqCmd_DGV.MultiSelect = false;
             this.ReqCmd_DGV.Name = "ReqCmd_DGV";
             this.ReqCmd_DGV.ReadOnly = true;
-            this.ReqCmd_DGV.RowHeadersWidth = 50;
+            this.ReqCmd_DGV.RowHeadersWidth = 40;
             this.ReqCmd_DGV.RowTemplate.Height = 24;
             this.ReqCmd_DGV.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.ReqCmd_DGV.Size = new System.Drawing.Size(550, 254);
@@ -971,7 +971,7 @@ namespace PFN_Tool
             this.ReqCmd_Col7.HeaderText = "PFN Output";
             this.ReqCmd_Col7.Name = "ReqCmd_Col7";
             this.ReqCmd_Col7.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ReqCmd_Col7.Width = 70;
+            this.ReqCmd_Col7.Width = 65;
             // 
             // CmdList_DGV
             // 
