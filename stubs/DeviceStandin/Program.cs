@@ -17,7 +17,7 @@ namespace DeviceStandin
     {
         public List<StandinDevice> Devices = new List<StandinDevice>();
         private LibPcapLiveDevice pcap;
-        private List<TcpListener> listeners = new List<TcpListener>();
+        private Dictionary<StandinDevice, TcpListener> listeners = new Dictionary<StandinDevice, TcpListener>();
         private volatile bool running = true;
 
         public static void Main(string[] args)
@@ -81,7 +81,7 @@ namespace DeviceStandin
         public void Stop()
         {
             running = false;
-            foreach (TcpListener listener in listeners)
+            foreach (TcpListener listener in listeners.Values)
             {
                 listener.Stop();
             }
@@ -138,6 +138,11 @@ namespace DeviceStandin
                 else if (frame_id == 0xFEFD && f[16] == 4 && SameMac(f, device.Mac))
                 {
                     byte error = DcpSet(device, f);
+                    if (error == 0 && f[26] == 1)
+                    {
+                        listeners[device].Stop();   // the device moves to its new IP
+                        Listen(device);
+                    }
                     List<byte> blocks = new List<byte> { 5, 4, 0, 3, f[26], f[27], error, 0 };
                     Answer(f, device, 0xFEFD, blocks);
                 }
@@ -226,7 +231,7 @@ namespace DeviceStandin
         {
             TcpListener listener = new TcpListener(new IPAddress(device.Ip), PFN_Tool.MainForm.CMD_PORT);
             listener.Start();
-            listeners.Add(listener);
+            listeners[device] = listener;
             new Thread(() =>
             {
                 try
