@@ -19,16 +19,7 @@ namespace PFN_Tool.Tests
             Standin standin = Standin.Start("lo", "GW-7662@127.0.0.62/gw-1");
             try
             {
-                MainForm main = MainFormTests.OpenOnLoopback();
-                ListView list = MainFormTests.Search(main);
-                IntPtr handle = list.Handle;                            // Mono keeps a selection only with a handle
-                for (int i = 0; i < list.Items.Count && list.SelectedIndices.Count == 0; i++)
-                {
-                    list.Items[i].Selected = (main.cmodule.dcp_info.sub[i].device_ip == "127.0.0.62");
-                }
-                Ui.WithDialog<AdvancedConfig_7662>(() => Ui.Call(main, "advanced_BTN_Click", null, EventArgs.Empty),
-                                                   form => body(form, (GatewayDevice)standin.Devices[0]));
-                return main;
+                return Ui.OpenFromMain<AdvancedConfig_7662>("127.0.0.62", form => body(form, (GatewayDevice)standin.Devices[0]));
             }
             finally
             {
