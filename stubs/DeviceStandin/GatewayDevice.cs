@@ -69,9 +69,9 @@ namespace DeviceStandin
                     return new byte[] { (byte)log_records.Count, (byte)log_records.Count };
                 case 0xB002:
                     return index < log_records.Count ? log_records[index] : Text("command failed");
-                case 0xAFFD:
+                case PFN_Tool.GatewayCommand.CMD_GET_ROTARY_SWITCH:
                     return new byte[] { RotarySwitch };
-                case 0xAFFE:
+                case PFN_Tool.GatewayCommand.CMD_GET_MODULE_SELECT:
                     return new byte[] { ModuleSelect };
                 case 0xAFFF:
                     return new byte[] { PlcConnection };
