@@ -21,18 +21,7 @@ namespace PFN_Tool.Tests
         // Search on lo, choose our gateway, Advanced: body runs on the form the main window opens.
         private static bool Open(Action<AdvancedConfig_7663> body)
         {
-            MainForm main = MainFormTests.OpenOnLoopback();
-            ListViewItem item = null;
-            for (int tries = 0; item == null && tries < 3; tries++)
-            {
-                foreach (ListViewItem i in MainFormTests.Search(main).Items)
-                {
-                    if (i.SubItems[2].Text == "127.0.0." + ip) item = i;
-                }
-            }
-            Assert.Equal("GW-7663", item.Text);
-            IntPtr handle = item.ListView.Handle;      // Mono keeps a selection only once the list has its window
-            item.Selected = true;
+            MainForm main = MainFormTests.SearchAndChoose("127.0.0." + ip);
             AdvancedConfig_7663 opened = null;
             Ui.WithDialog<AdvancedConfig_7663>(() => Ui.Call(main, "advanced_BTN_Click", null, EventArgs.Empty), f => { opened = f; body(f); });
             return opened.IsDeviceRestart;
