@@ -45,7 +45,7 @@ namespace DeviceStandin
                     safe_values[index] = payload;
                     return Text("command ok");
                 case 0xC00B:
-                    return safe_values.ContainsKey(index) ? safe_values[index] : Block(new byte[0]);
+                    return Block(SafeValues(index));
                 case 0xC003:
                     // Index 0: output address (2) and data written to the output image; other Index: no data.
                     if (!BlockOK(payload) || payload.Length < 5) return Text("command failed");
@@ -77,6 +77,42 @@ namespace DeviceStandin
                     return new byte[] { PlcConnection };
             }
             return null;
+        }
+
+        // Safe value alignment mode (C00A, C00B Index) of a command's FC_type: 0 write coil, 1 read coil or input status,
+        // 2 write register, 3 read holding or input register; none (-1) in slave mode.
+        private static readonly int[] SAFE_MODE_OF_FC = { -1, 0, 2, 1, 3, 1, 3, -1, -1 };
+
+        // The safe values of an alignment mode: as many bytes as the commands of that mode in the settings need,
+        // those uploaded and zeros for the rest (the device keeps a safe value for each of its commands).
+        protected byte[] SafeValues(int mode)
+        {
+            int length = 0;
+
+            if (settings.ContainsKey(0))
+            {
+                byte[] s = settings[0];
+                for (int i = 0, at = CommandsAt(s); i < s[9] && at + 9 <= s.Length; i++, at += 9)
+                {
+                    int points = (s[at + 4] << 8) | s[at + 5];
+                    if (s[at] < SAFE_MODE_OF_FC.Length && SAFE_MODE_OF_FC[s[at]] == mode)
+                    {
+                        length += s[at] % 2 == 1 ? (points + 7) / 8 : points * 2;
+                    }
+                }
+            }
+            byte[] data = new byte[length];
+            if (safe_values.ContainsKey(mode))
+            {
+                Array.Copy(safe_values[mode], 2, data, 0, Math.Min(length, safe_values[mode].Length - 3));
+            }
+            return data;
+        }
+
+        // Where the 9-byte command records start in the settings: after the length (2) and the common part (8).
+        protected virtual int CommandsAt(byte[] settings)
+        {
+            return 10;
         }
 
         // The diagnostic pairs; the single byte 1 when there are none.

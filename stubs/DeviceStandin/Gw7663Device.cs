@@ -5,11 +5,6 @@ namespace DeviceStandin
 {
     public class Gw7663Device : GatewayDevice
     {
-        public Gw7663Device()
-        {
-            Firmware = "v1.2";
-        }
-
         public override byte[] Handle(ushort type, ushort index, byte[] payload)
         {
             if (type == 0xC001 && index == 0 && !SettingsLayout(payload))
@@ -20,14 +15,19 @@ namespace DeviceStandin
         }
 
         // length (2), common part (8: ..., flags, ID, polling, timeout, command count), servers, commands, XOR
-        private static bool SettingsLayout(byte[] p)
+        private bool SettingsLayout(byte[] p)
         {
             if (p.Length < 11 || ((p[0] << 8) | p[1]) != p.Length)
             {
                 return false;
             }
-            int servers = (p[3] & 0x01) == 0 ? ((p[3] >> 6) & 0x03) + 1 : 0;    // Modbus TCP client: 1..4 servers
-            return p.Length == 2 + 8 + servers * 8 + p[9] * 9 + 1;
+            return p.Length == CommandsAt(p) + p[9] * 9 + 1;
+        }
+
+        // The server records stand before the commands: one for each connection of a Modbus TCP client (1..4), none for a server.
+        protected override int CommandsAt(byte[] p)
+        {
+            return 10 + ((p[3] & 0x01) == 0 ? ((p[3] >> 6) & 0x03) + 1 : 0) * 8;
         }
     }
 }
