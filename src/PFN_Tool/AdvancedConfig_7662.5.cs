@@ -73,10 +73,6 @@ namespace PFN_Tool
 
         public void InitializeUserComponent()
         {
-            int recv_buf_len = 0;
-            byte[] recv_buf = new byte[128];
-            string errmsg;
-
             ModbusPrm.module = new ModuleParameter_7662[Max_Module];
             CmdTestModule = new CmdTest[Max_Module];
             for (int i = 0; i < Max_Module; i++)
@@ -100,29 +96,7 @@ namespace PFN_Tool
             ReqcmdCount_TB.Text = "1";
 
             type_LB.Text = mainform.cmodule.dcp_info.sub[dev_index].device_type;
-            fw_ver_LB.Text = "N/A";
-            if (cmd_send_recv(0xA002, 0x0000, null, 0, ref recv_buf, ref recv_buf_len) == false)
-            {
-                MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-            if (recv_buf_len != 0)
-            {
-                errmsg = System.Text.Encoding.Default.GetString(recv_buf);
-
-                if (errmsg.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
-                {
-                    MessageBox.Show("Have an unsupported command (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-                else if (errmsg.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
-                {
-                    MessageBox.Show("Command failed (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-                else
-                {
-                    fw_ver_LB.Text = errmsg;
-                }
-            }
+            fw_ver_LB.Text = GatewayCommand.Get_Firmware_Version(dev_sock);
 
             timer1.Enabled = true;
             timer2.Enabled = true;

@@ -47,9 +47,6 @@ namespace PFN_Tool
 
         public AdvancedConfig_7663(MainForm myForm, int index, System.Net.Sockets.Socket sock)
         {
-            int recv_len = 0;
-            byte[] recv_buf = new byte[128];
-            string str;
 
             InitializeComponent();
 
@@ -72,26 +69,7 @@ namespace PFN_Tool
             }
 
             type_LB.Text = mainform.cmodule.dcp_info.sub[dev_index].device_type;
-            if (cmd_send_recv(0xA002, 0, null, 0, ref recv_buf, ref recv_len) == false)
-            {
-                MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            else if (recv_len > 0)
-            {
-                str = System.Text.Encoding.Default.GetString(recv_buf);
-                if (str.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
-                {
-                    MessageBox.Show("Have an unsupported command (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-                else if (str.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
-                {
-                    MessageBox.Show("Command failed (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-                else
-                {
-                    fw_ver_LB.Text = str;
-                }
-            }
+            fw_ver_LB.Text = GatewayCommand.Get_Firmware_Version(dev_sock);
 
             MPrmType_CB.SelectedIndex = 0;
             MPrmBtOrder_CB.SelectedIndex = 0;

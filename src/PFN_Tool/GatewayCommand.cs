@@ -1,12 +1,13 @@
 using System;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace PFN_Tool
 {
     // Command protocol of the gateway forms (AdvancedConfig_7662, AdvancedConfig_7663):
     // the one of AdvancedConfig_DIO.cmd_send_recv, with the send length given.
-    // It shows no message box: the callers report a failed command themselves.
+    // cmd_send_recv shows no message box: the callers report a failed command themselves.
     public static class GatewayCommand
     {
         public const ushort CMD_GET_ROTARY_SWITCH = 0xAFFD;
@@ -84,6 +85,32 @@ namespace PFN_Tool
                 }
             }
             return true;
+        }
+
+        // The firmware version text of the device (A002), as the DIO form reads it; "N/A" when there is none.
+        public static string Get_Firmware_Version(Socket sock)
+        {
+            byte[] recv_buf = new byte[128];
+            int recv_len = 0;
+            string text;
+
+            if (cmd_send_recv(sock, 0xA002, 0, null, 0, ref recv_buf, ref recv_len) == false)
+            {
+                MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return "N/A";
+            }
+            text = (recv_len > 0) ? System.Text.Encoding.Default.GetString(recv_buf) : "N/A";
+            if (text.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
+            {
+                MessageBox.Show("Have an unsupported command (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return "N/A";
+            }
+            if (text.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
+            {
+                MessageBox.Show("Command failed (Get firmware version) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return "N/A";
+            }
+            return text;
         }
 
         // One byte answer of a device command; 255 when the device does not answer it.
