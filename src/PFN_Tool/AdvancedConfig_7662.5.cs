@@ -122,6 +122,7 @@ namespace PFN_Tool
                                          ReqCmd_DGV.Rows[i].Cells[2].Value, ReqCmd_DGV.Rows[i].Cells[3].Value);
                     CmdList_DGV.Rows[i].HeaderCell.Value = (i + 1).ToString();
                 }
+                if (CmdList_DGV.Rows.Count > 0) Set_CmdTest_DGV(1);
             }
         }
 

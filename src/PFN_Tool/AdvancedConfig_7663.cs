@@ -113,6 +113,7 @@ namespace PFN_Tool
                     CmdList_DGV.Rows.Add(ReqCmd_DGV.Rows[i].Cells[0].Value, ReqCmd_DGV.Rows[i].Cells[1].Value, ReqCmd_DGV.Rows[i].Cells[2].Value, ReqCmd_DGV.Rows[i].Cells[3].Value, ReqCmd_DGV.Rows[i].Cells[4].Value);
                     CmdList_DGV.Rows[i].HeaderCell.Value = (i + 1).ToString();
                 }
+                if (CmdList_DGV.Rows.Count > 0) Set_CmdTest_DGV(1);
             }
         }
 

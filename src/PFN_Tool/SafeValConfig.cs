@@ -13,7 +13,7 @@ namespace PFN_Tool
             InitializeComponent();
 
             this.module = module;
-            cmd_LB.Text = "Command " + row + " : ID " + module.Device_ID + ", " + module.Data_length + " Byte(s)";
+            cmd_LB.Text = "Command " + (row + 1) + " : ID " + module.Device_ID + ", " + module.Data_length + " Byte(s)";
             safeval_TB.Text = BitConverter.ToString(module.safeval).Replace('-', ' ');
         }
 

@@ -158,6 +158,7 @@ namespace PFN_Tool.Tests
                 AddTwoCommands(form);
                 Ui.WithDialog<SafeValConfig>(() => Click(form, "ReqCmd_DGV_CellDoubleClick", C<DataGridView>(form, "ReqCmd_DGV"), Cell00), dlg =>
                 {
+                    Assert.Equal("Command 1 : ID 1, 2 Byte(s)", Ui.Get<Label>(dlg, "cmd_LB").Text);
                     Assert.Equal("00 00", Ui.Get<TextBox>(dlg, "safeval_TB").Text);
                     Ui.Get<TextBox>(dlg, "safeval_TB").Text = "A5 5A";
                     Click(dlg, "OK_BTN_Click");
@@ -263,26 +264,27 @@ namespace PFN_Tool.Tests
         {
             Open((form, dev) =>
             {
-                AddCommand(form, 6, "1", "0", "16");                    // PFN output bytes 0..1
                 AddCommand(form, 2, "1", "0", "2");                     // PFN input bytes 0..3
+                AddCommand(form, 6, "1", "0", "16");                    // PFN output bytes 0..1
                 C<TabControl>(form, "tabControl1").SelectedIndex = 1;
                 DataGridView list = C<DataGridView>(form, "CmdList_DGV"), test = C<DataGridView>(form, "CmdTest_DGV");
                 Assert.Equal(2, list.Rows.Count);
                 Assert.Equal(new[] { "Upload Modbus Test settings OK. " }, Ui.Answering(DialogResult.OK, () => Click(form, "Sdev_BTN_Click")));
                 Assert.True(dev.settings.ContainsKey(1));
 
-                list.CurrentCell = list[0, 0];
-                Click(form, "CmdList_DGV_CellClick", list, Cell00);
+                // no command clicked: the timer reads the first command's input
+                dev.test_output[0] = 0x12;
+                dev.test_output[1] = 0x34;
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while ((string)test.Rows[0].Cells[8].Value != "1234" && DateTime.Now < end) Application.DoEvents();
+                Assert.Equal(new[] { "1234", "0000" }, new[] { test.Rows[0].Cells[8].Value, test.Rows[1].Cells[8].Value });
+
+                list.CurrentCell = list[0, 1];
+                Click(form, "CmdList_DGV_CellClick", list, new DataGridViewCellEventArgs(0, 1));
                 Click(form, "Mtest_AH_BTN_Click");
                 Assert.Equal("FF", test.Rows[1].Cells[8].Value);
                 Assert.Equal(new[] { "Send Modbus Command OK. " }, Ui.Answering(DialogResult.OK, () => Click(form, "Mtest_Send_BTN_Click")));
                 Assert.Equal(new byte[] { 0xFF, 0xFF, 0 }, new ArraySegment<byte>(dev.test_output, 0, 3));
-
-                list.CurrentCell = list[0, 1];
-                Click(form, "CmdList_DGV_CellClick", list, new DataGridViewCellEventArgs(0, 1));
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while ((string)test.Rows[0].Cells[8].Value != "FFFF" && DateTime.Now < end) Application.DoEvents();
-                Assert.Equal(new[] { "FFFF", "0000" }, new[] { test.Rows[0].Cells[8].Value, test.Rows[1].Cells[8].Value });
             });
         }
 

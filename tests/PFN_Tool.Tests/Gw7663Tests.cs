@@ -242,27 +242,27 @@ namespace PFN_Tool.Tests
         {
             Run((f, s) =>
             {
-                Add(f, 7, "1", "0", "2");       // 16 (WAO) at output 0..3
                 Add(f, 2, "1", "0", "2");       // 3 (RAO) at input 0..3: the stand-in loops output back to input
+                Add(f, 7, "1", "0", "2");       // 16 (WAO) at output 0..3
                 C<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 DataGridView list = C<DataGridView>(f, "CmdList_DGV");
                 Assert.Equal(2, list.Rows.Count);
                 List<string> texts = Ui.Answering(DialogResult.OK, () => Click(f, "Sdev_BTN_Click"));
                 Assert.Equal(new[] { "Upload Modbus Test settings OK. " }, texts);
 
+                // no command clicked: the timer reads the first command's input
                 DataGridView test = C<DataGridView>(f, "CmdTest_DGV");
-                list.CurrentCell = list[0, 0];
-                Ui.Call(f, "CmdList_DGV_CellClick", list, new DataGridViewCellEventArgs(0, 0));
+                ((GatewayDevice)s.Devices[0]).test_output[2] = 0x56;
+                Click(f, "timer2_Tick");
+                Assert.Equal(new[] { "0000", "5600" }, new[] { Cell(test, 0, 8), Cell(test, 1, 8) });
+
+                list.CurrentCell = list[0, 1];
+                Ui.Call(f, "CmdList_DGV_CellClick", list, new DataGridViewCellEventArgs(0, 1));
                 Click(f, "Mtest_AH_BTN_Click");
                 Assert.Equal("FFFF", Cell(test, 1, 8));
                 texts = Ui.Answering(DialogResult.OK, () => Click(f, "Mtest_Send_BTN_Click"));
                 Assert.Equal(new[] { "Send Modbus Command OK. " }, texts);
-
-                list.CurrentCell = list[0, 1];
-                Ui.Call(f, "CmdList_DGV_CellClick", list, new DataGridViewCellEventArgs(0, 1));
-                Assert.Equal("0000", Cell(test, 0, 8));
-                Click(f, "timer2_Tick");
-                Assert.Equal(new[] { "FFFF", "FFFF" }, new[] { Cell(test, 0, 8), Cell(test, 1, 8) });
+                Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, new ArraySegment<byte>(((GatewayDevice)s.Devices[0]).test_output, 0, 4));
             });
         }
 
