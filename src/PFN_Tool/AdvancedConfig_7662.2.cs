@@ -356,7 +356,7 @@ namespace PFN_Tool
             string filename;
 
             fname = type_LB.Text + "_CommLog_" + (DateTime.Now).ToString("MMddHHmm") + ".txt";
-            filename = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + fname;
+            filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), fname);
 
             FileStream fileToWrite = new FileStream(filename, FileMode.Create, FileAccess.Write);
 
@@ -367,11 +367,25 @@ namespace PFN_Tool
 
             string Application = @"C:\Windows\explorer.exe";
             string Arguments = "/select, " + filename;
-            Process.Start(Application, Arguments);
+            try
+            {
+                Process.Start(Application, Arguments);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // no Windows shell here (Mono): the file is saved
+            }
 
             Process SaveOpen = new Process();
             SaveOpen.StartInfo.FileName = filename;
-            SaveOpen.Start();
+            try
+            {
+                SaveOpen.Start();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // no Windows shell here (Mono): the file is saved
+            }
         }
 
         private void get_log_info()

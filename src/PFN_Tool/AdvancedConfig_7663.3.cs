@@ -716,7 +716,7 @@ namespace PFN_Tool
 
             string logName = type_LB.Text + "_CommLog_" + DateTime.Now.ToString("MMddHHmm") + ".txt";
             string My_documents = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            string pathString = My_documents + "\\" + logName;
+            string pathString = Path.Combine(My_documents, logName);
 
             StreamWriter log_file = new StreamWriter(new FileStream(pathString, System.IO.FileMode.Create, System.IO.FileAccess.Write));
             log_file.Write(Logfile);
@@ -724,11 +724,25 @@ namespace PFN_Tool
 
             string filePath = "C:\\Windows\\explorer.exe";
             string argument = @"/select, " + pathString;
-            Process.Start(filePath, argument);
+            try
+            {
+                Process.Start(filePath, argument);
+            }
+            catch (Win32Exception)
+            {
+                // no Windows shell here (Mono): the file is saved
+            }
 
             Process objWriter = new Process();
             objWriter.StartInfo.FileName = pathString;
-            objWriter.Start();
+            try
+            {
+                objWriter.Start();
+            }
+            catch (Win32Exception)
+            {
+                // no Windows shell here (Mono): the file is saved
+            }
         }
 
 

@@ -25,13 +25,23 @@ namespace Ini
             return new FileIniDataParser().ReadFile(path)[Section]?[Key] ?? "";
         }
 
+        // Like WritePrivateProfileString, a file that can't be read or written is not an exception.
         public void IniWriteValue(string Section, string Key, string Value)
         {
             FileIniDataParser parser = new FileIniDataParser();
-            IniData data = File.Exists(path) ? parser.ReadFile(path) : new IniData();
-            data.Sections.AddSection(Section);
-            data[Section][Key] = Value;
-            parser.WriteFile(path, data);
+            try
+            {
+                IniData data = File.Exists(path) ? parser.ReadFile(path) : new IniData();
+                data.Sections.AddSection(Section);
+                data[Section][Key] = Value;
+                parser.WriteFile(path, data);
+            }
+            catch (IOException)
+            {
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+            }
         }
     }
 }

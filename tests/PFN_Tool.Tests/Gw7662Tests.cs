@@ -314,16 +314,8 @@ namespace PFN_Tool.Tests
                 Assert.Equal(new[] { "1000", "RDO", "Tx", "01 01 00 00 00 08 3D CC" }, Row(log, 0));
                 Assert.Equal(new[] { "1150", "RAO", "Rx", "Response Message Timeout" }, Row(log, 3));
 
-                string dir = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\x");
-                try
-                {
-                    Click(form, "saveLog_BTN_Click");
-                }
-                catch (System.ComponentModel.Win32Exception)
-                {
-                    // it then opens the Windows explorer, which Mono has not
-                }
-                string[] saved = Directory.GetFiles(dir, "*GW-7662_CommLog_*.txt");
+                Click(form, "saveLog_BTN_Click");
+                string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7662_CommLog_*.txt");
                 Assert.Single(saved);
                 Assert.Contains("01 01 00 00 00 08 3D CC", File.ReadAllText(saved[0]));
                 File.Delete(saved[0]);

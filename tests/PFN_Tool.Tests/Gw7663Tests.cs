@@ -283,6 +283,11 @@ namespace PFN_Tool.Tests
                 Assert.Equal(new[] { "RDO", "Rx", "01 01 01 5A D1 B3" }, new[] { Cell(log, 1, 1), Cell(log, 1, 2), Cell(log, 1, 3) });
                 Assert.Equal("Response Message Timeout", Cell(log, 3, 3));
                 Assert.Contains("01 01 01 5A D1 B3\r\n", Ui.Get<string>(f, "Logfile"));
+                Click(f, "saveLog_BTN_Click");
+                string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7663_CommLog_*.txt");
+                Assert.Single(saved);
+                Assert.Contains("01 01 01 5A D1 B3\r\n", File.ReadAllText(saved[0]));
+                File.Delete(saved[0]);
 
                 GatewayDevice device = (GatewayDevice)s.Devices[0];
                 device.RotarySwitch = 3;
