@@ -1132,6 +1132,7 @@ namespace PFN_Tool
             // 
             // Mtest_AH_BTN
             // 
+            this.Mtest_AH_BTN.Enabled = false;
             this.Mtest_AH_BTN.Location = new System.Drawing.Point(432, 484);
             this.Mtest_AH_BTN.Name = "Mtest_AH_BTN";
             this.Mtest_AH_BTN.Size = new System.Drawing.Size(100, 28);
@@ -1142,6 +1143,7 @@ namespace PFN_Tool
             // 
             // Mtest_AL_BTN
             // 
+            this.Mtest_AL_BTN.Enabled = false;
             this.Mtest_AL_BTN.Location = new System.Drawing.Point(540, 484);
             this.Mtest_AL_BTN.Name = "Mtest_AL_BTN";
             this.Mtest_AL_BTN.Size = new System.Drawing.Size(100, 28);
@@ -1152,6 +1154,7 @@ namespace PFN_Tool
             // 
             // Mtest_Send_BTN
             // 
+            this.Mtest_Send_BTN.Enabled = false;
             this.Mtest_Send_BTN.Location = new System.Drawing.Point(648, 484);
             this.Mtest_Send_BTN.Name = "Mtest_Send_BTN";
             this.Mtest_Send_BTN.Size = new System.Drawing.Size(100, 28);

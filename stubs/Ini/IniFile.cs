@@ -22,13 +22,16 @@ namespace Ini
             {
                 return "";
             }
-            return new FileIniDataParser().ReadFile(path)[Section]?[Key] ?? "";
+            FileIniDataParser parser = new FileIniDataParser();
+            parser.Parser.Configuration.SkipInvalidLines = true;
+            return parser.ReadFile(path)[Section]?[Key] ?? "";
         }
 
         // Like WritePrivateProfileString, a file that can't be read or written is not an exception.
         public void IniWriteValue(string Section, string Key, string Value)
         {
             FileIniDataParser parser = new FileIniDataParser();
+            parser.Parser.Configuration.SkipInvalidLines = true;
             try
             {
                 IniData data = File.Exists(path) ? parser.ReadFile(path) : new IniData();
