@@ -411,23 +411,23 @@ namespace PFN_Tool
         }
         private void Set_suggest_module()
         {
-            if (this.PFN_TOTAL_INPUT + Sys_Out_Len <= 32
-                    && this.PFN_TOTAL_OUTPUT + Sys_In_Len <= 32)
+            if (this.PFN_TOTAL_INPUT + Sys_In_Len <= 32
+                    && this.PFN_TOTAL_OUTPUT + Sys_Out_Len <= 32)
                 Suggest_Module_LB.Text = "RSW:0 Input:32Byte Output:32Byte";
-            else if (this.PFN_TOTAL_INPUT + Sys_Out_Len <= 64
-                    && this.PFN_TOTAL_OUTPUT + Sys_In_Len <= 64)
+            else if (this.PFN_TOTAL_INPUT + Sys_In_Len <= 64
+                    && this.PFN_TOTAL_OUTPUT + Sys_Out_Len <= 64)
                 Suggest_Module_LB.Text = "RSW:1 Input:64Byte Output:64Byte";
-            else if (this.PFN_TOTAL_INPUT + Sys_Out_Len <= 128
-                    && this.PFN_TOTAL_OUTPUT + Sys_In_Len <= 128)
+            else if (this.PFN_TOTAL_INPUT + Sys_In_Len <= 128
+                    && this.PFN_TOTAL_OUTPUT + Sys_Out_Len <= 128)
                 Suggest_Module_LB.Text = "RSW:2 Input:128Byte Output:128Byte";
-            else if (this.PFN_TOTAL_INPUT + Sys_Out_Len <= 256
-                    && this.PFN_TOTAL_OUTPUT + Sys_In_Len <= 256)
+            else if (this.PFN_TOTAL_INPUT + Sys_In_Len <= 256
+                    && this.PFN_TOTAL_OUTPUT + Sys_Out_Len <= 256)
                 Suggest_Module_LB.Text = "RSW:3 Input:256Byte Output:256Byte";
-            else if (this.PFN_TOTAL_INPUT + Sys_Out_Len <= 384
-                    && this.PFN_TOTAL_OUTPUT + Sys_In_Len <= 384)
+            else if (this.PFN_TOTAL_INPUT + Sys_In_Len <= 384
+                    && this.PFN_TOTAL_OUTPUT + Sys_Out_Len <= 384)
                 Suggest_Module_LB.Text = "RSW:4 Input:384Byte Output:384Byte";
-            else if (this.PFN_TOTAL_INPUT + Sys_Out_Len <= 512
-                    && this.PFN_TOTAL_OUTPUT + Sys_In_Len <= 512)
+            else if (this.PFN_TOTAL_INPUT + Sys_In_Len <= 512
+                    && this.PFN_TOTAL_OUTPUT + Sys_Out_Len <= 512)
                 Suggest_Module_LB.Text = "RSW:5 Input:512Byte Output:512Byte";
         }
         #endregion
@@ -679,7 +679,7 @@ namespace PFN_Tool
                                 {
                                     this.CmdTest_DGV.Rows[i].Cells[j].Value =
                                         ((CmdTestModule[curr_index].data[i] >> (8 - j - 1)) & 0x1) == 1 ? "1" : "0";
-                                    if (ModbusPrm.module[curr_index].FC_type <= (int)UartPrm.FC_Select.WR_type)
+                                    if (ModbusPrm.module[curr_index].FC_type == (int)UartPrm.FC_Select.DO_type)
                                     {
                                         this.CmdTest_DGV.Rows[i].Cells[j].ToolTipText = "Double click to switch value";
                                     }
@@ -698,7 +698,7 @@ namespace PFN_Tool
                                         this.CmdTest_DGV.Rows[i].Cells[j].Value = "N/A";
                                         this.CmdTest_DGV.Rows[i].Cells[j].Style.BackColor = Color.Gray;
                                     }
-                                    if (ModbusPrm.module[curr_index].FC_type <= (int)UartPrm.FC_Select.WR_type)
+                                    if (ModbusPrm.module[curr_index].FC_type == (int)UartPrm.FC_Select.DO_type)
                                     {
                                         this.CmdTest_DGV.Rows[i].Cells[j].ToolTipText = "Double click to switch value";
                                     }

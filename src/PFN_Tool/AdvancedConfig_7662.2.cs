@@ -107,6 +107,7 @@ namespace PFN_Tool
             {
                 MessageBox.Show("Send Modbus Command Failed(2) !!", "Modbus Test", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Mtest_Send_BTN.Enabled = true;
+                tabControl1.Enabled = true;
             }
             else
             {
@@ -445,6 +446,7 @@ namespace PFN_Tool
                 if (!cmd_send_recv(0xB002, (ushort)i, null, 0, ref buf, ref rx_len)) //Get communication log data!!
                 {
                     MessageBox.Show("Please close this form and wait a moment and try again !! index = " + i.ToString(), "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    continue;
                 }
 
                 content = Encoding.Default.GetString(buf);
@@ -513,7 +515,7 @@ namespace PFN_Tool
                     Log_dataGridView.Rows[new_row].Cells[1].Value = "WAO";
                 }
 
-                Logfile = Logfile + Log_dataGridView.Rows[new_row].Cells[1].Value.ToString().PadRight(10);
+                Logfile = Logfile + Convert.ToString(Log_dataGridView.Rows[new_row].Cells[1].Value).PadRight(10);
 
                 //Tx or Rx
                 if ((buf[j++] & 0x80) == 0)
@@ -583,7 +585,7 @@ namespace PFN_Tool
                 if (!cmd_send_recv(0xB002, (ushort)i, null, 0, ref buf, ref rx_len)) //Get communication log data!!
                 {
                     MessageBox.Show("Please close this form and wait a moment and try again !! index = " + i.ToString(), "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-
+                    continue;
                 }
 
                 content = Encoding.Default.GetString(buf);
@@ -652,7 +654,7 @@ namespace PFN_Tool
                     Log_dataGridView.Rows[new_row].Cells[1].Value = "WAO";
                 }
 
-                Logfile = Logfile + Log_dataGridView.Rows[new_row].Cells[1].Value.ToString().PadRight(10);
+                Logfile = Logfile + Convert.ToString(Log_dataGridView.Rows[new_row].Cells[1].Value).PadRight(10);
 
                 //Tx or Rx
                 if ((buf[j++] & 0x80) == 0)
@@ -819,7 +821,7 @@ namespace PFN_Tool
                 //check polling range
                 if (!MPrmPolling_TB.Focused && MPrmPolling_TB.Text != "")
                 {
-                    if (int.Parse(MPrmPolling_TB.Text) < MPrmPolling_lowbound)
+                    if (!int.TryParse(MPrmPolling_TB.Text, out int polling) || polling < MPrmPolling_lowbound)
                     {
                         MPrmPolling_TB.Text = MPrmPolling_lowbound.ToString();
                         MessageBox.Show("Range: " + MPrmPolling_lowbound.ToString() + "~" + MPrmPolling_upbound.ToString(), "Polling Interval", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -835,7 +837,7 @@ namespace PFN_Tool
                 //check timeout range
                 if (!MPrmTimeout_TB.Focused && MPrmTimeout_TB.Text != "")
                 {
-                    if (int.Parse(MPrmTimeout_TB.Text) < MPrmTimeout_lowbound)
+                    if (!int.TryParse(MPrmTimeout_TB.Text, out int timeout) || timeout < MPrmTimeout_lowbound)
                     {
                         MPrmTimeout_TB.Text = MPrmTimeout_lowbound.ToString();
                         MessageBox.Show("Range: " + MPrmTimeout_lowbound.ToString() + "~" + MPrmTimeout_upbound.ToString(), "Query Timeout", MessageBoxButtons.OK, MessageBoxIcon.Hand);

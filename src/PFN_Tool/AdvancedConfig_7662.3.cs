@@ -678,10 +678,12 @@ namespace PFN_Tool
 
             if (strBuff.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
             {
+                ret_val = false;
                 MessageBox.Show("Have an unsupported command (Download Settings) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else if (strBuff.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
             {
+                ret_val = false;
                 MessageBox.Show("Command failed(1) (Download Settings) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else

@@ -195,6 +195,7 @@ namespace PFN_Tool
 
             if (cmd_send_recv(0xC00A, (ushort)mode, Safe_Setting_Data, safe_len, ref RetCmdData, ref RetLen) == false)
             {
+                ret = false;
                 MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error",
                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -14,7 +14,7 @@ namespace PFN_Tool
             {
                 if (ReqcmdAddr_TB.Text != "")
                 {
-                    if (Convert.ToInt32(ReqcmdAddr_TB.Text) < minvalue || Convert.ToInt32(ReqcmdAddr_TB.Text) > maxvalue)
+                    if (!Int32.TryParse(ReqcmdAddr_TB.Text, out int addr) || addr < minvalue || addr > maxvalue)
                     {
                         ReqcmdAddr_TB.Text = minvalue.ToString();
                         MessageBox.Show("Range: " + minvalue.ToString() + "~" + maxvalue.ToString());
@@ -49,7 +49,7 @@ namespace PFN_Tool
             }
             TextBox s = (TextBox)sender;
             int showStyle = 5000;  //显示样式  
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(g_startr, s, showStyle);
         }
 
@@ -102,7 +102,7 @@ namespace PFN_Tool
                 ReqcmdWOrder_CkB.Checked = false;
                 if (ReqcmdCount_TB.Text != "")
                 {
-                    if (Convert.ToInt32(ReqcmdCount_TB.Text) < minvalue || Convert.ToInt32(ReqcmdCount_TB.Text) > maxvalue)
+                    if (!Int32.TryParse(ReqcmdCount_TB.Text, out int count) || count < minvalue || count > maxvalue)
                     {
                         ReqcmdCount_TB.Text = minvalue.ToString();
                         MessageBox.Show("Range: " + minvalue.ToString() + "~" + maxvalue.ToString());
@@ -137,7 +137,7 @@ namespace PFN_Tool
                 ReqcmdWOrder_CkB.Checked = false;
                 if (ReqcmdCount_TB.Text != "")
                 {
-                    if (Convert.ToInt32(ReqcmdCount_TB.Text) < minvalue || Convert.ToInt32(ReqcmdCount_TB.Text) > maxvalue)
+                    if (!Int32.TryParse(ReqcmdCount_TB.Text, out int count) || count < minvalue || count > maxvalue)
                     {
                         ReqcmdCount_TB.Text = minvalue.ToString();
                         MessageBox.Show("Range: " + minvalue.ToString() + "~" + maxvalue.ToString());
@@ -359,8 +359,8 @@ namespace PFN_Tool
                 MPrmBaud_CB.Enabled = true;
                 MPrmLineCTL_CB.Enabled = true;
                 MPrmBtOrder_CB.Enabled = true;
-                MPrmStopmode_CB.Enabled = true;
-                MPrmOutputmode_CB.Enabled = true;
+                MPrmStopmode_CB.Enabled = MPrmType_CB.SelectedIndex == 0;
+                MPrmOutputmode_CB.Enabled = MPrmType_CB.SelectedIndex == 0;
 
                 if (MPrmType_CB.SelectedIndex == 0)
                 {
@@ -463,6 +463,7 @@ namespace PFN_Tool
                         Array.Copy(SafeVal_Inf.safeval, 0, ModbusPrm.module[e.RowIndex].safeval, 0, SafeVal_Inf.Data_length);
                         TempForm.Close();
                     }
+                    TempForm.Dispose();
 
                     this.Cursor = Cursors.Default;
                 }
@@ -703,6 +704,7 @@ namespace PFN_Tool
                 ModbusPrm.module[i].Pfn_base_outaddr = ModbusPrm.module[i + 1].Pfn_base_outaddr;
                 ModbusPrm.module[i].Multiple_Write = ModbusPrm.module[i + 1].Multiple_Write;
                 ModbusPrm.module[i].Change_word_order = ModbusPrm.module[i + 1].Change_word_order;
+                Array.Copy(ModbusPrm.module[i + 1].safeval, ModbusPrm.module[i].safeval, Max_Length);
             }
         }
         private void Adjust_Pfn_Address(int mode)

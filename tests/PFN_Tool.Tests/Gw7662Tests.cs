@@ -97,6 +97,9 @@ namespace PFN_Tool.Tests
                 Parameters_7662 prm = Ui.Get<Parameters_7662>(form, "ModbusPrm");
                 Assert.Equal(new[] { 7, 5, 1, 1, 10, 2000 }, new int[] { prm.comport.baudidx, prm.comport.linectlidx, prm.user_paras.Modbus_Format,
                     prm.user_paras.Stop_mode, prm.user_paras.Polling_interval_time, prm.user_paras.Timeout_value });
+                Set(form, "MPrmTimeout_TB", "x");                       // pasted text: taken as out of range
+                Assert.Equal(new[] { "Range: 100~10000" }, Ui.Answering(DialogResult.OK, () => Click(form, "timer1_Tick")));
+                Assert.Equal("100", C<TextBox>(form, "MPrmTimeout_TB").Text);
 
                 C<ComboBox>(form, "MPrmType_CB").SelectedIndex = 1;    // slave: slave ID instead of polling
                 Assert.True(C<TextBox>(form, "MPrmSlaveID_TB").Enabled);
@@ -125,9 +128,13 @@ namespace PFN_Tool.Tests
                 Click(form, "timer1_Tick");
                 Assert.Equal("RSW:2 Input:128Byte Output:128Byte", C<Label>(form, "Suggest_Module_LB").Text);
 
+                Module(form, 1).safeval[0] = 0x5A;
                 grid.CurrentCell = grid[0, 0];
                 Click(form, "ReqcmdDel_BTN_Click");
                 Assert.Equal(new[] { "2", "3 (RAO)", "100", "40", "No", "4~83", "N/A" }, Row(grid, 0));
+                Assert.Equal(0x5A, Module(form, 0).safeval[0]);
+                Assert.Equal(new[] { "Range: 0~65535" }, Ui.Answering(DialogResult.OK, () => Set(form, "ReqcmdAddr_TB", "x")));
+                Assert.Equal("0", C<TextBox>(form, "ReqcmdAddr_TB").Text);
 
                 C<ComboBox>(form, "MPrmType_CB").SelectedIndex = 1;    // slave: slave types with their mapping table
                 C<ComboBox>(form, "ReqcmdFC_CB").SelectedIndex = 2;
@@ -186,6 +193,11 @@ namespace PFN_Tool.Tests
                 Assert.Equal(new[] { "2", "3 (RAO)", "100", "4", "No", "4~11", "N/A" }, Row(C<DataGridView>(form, "ReqCmd_DGV"), 1));
                 Assert.Equal(1, C<ComboBox>(form, "MPrmStopmode_CB").SelectedIndex);
                 Assert.Equal(0x3C, Module(form, 0).safeval[0]);
+
+                bool sent = true;
+                form.dev_sock.Close();
+                Ui.Answering(DialogResult.OK, () => sent = (bool)Ui.Call(form, "Send_SafeValue", 0));
+                Assert.False(sent);
             });
         }
 
@@ -285,6 +297,10 @@ namespace PFN_Tool.Tests
                 Assert.Equal("FF", test.Rows[1].Cells[8].Value);
                 Assert.Equal(new[] { "Send Modbus Command OK. " }, Ui.Answering(DialogResult.OK, () => Click(form, "Mtest_Send_BTN_Click")));
                 Assert.Equal(new byte[] { 0xFF, 0xFF, 0 }, new ArraySegment<byte>(dev.test_output, 0, 3));
+
+                form.dev_sock.Close();
+                Assert.Contains("Send Modbus Command Failed(2) !!", Ui.Answering(DialogResult.OK, () => Click(form, "Mtest_Send_BTN_Click")));
+                Assert.True(C<TabControl>(form, "tabControl1").Enabled);
             });
         }
 
@@ -308,11 +324,15 @@ namespace PFN_Tool.Tests
         {
             Open((form, dev) =>
             {
+                byte[] unnamed = (byte[])dev.log_records[0].Clone();
+                unnamed[8] = 7;
+                dev.log_records.Add(unnamed);
                 Click(form, "updateLog_BTN_Click");
                 DataGridView log = C<DataGridView>(form, "Log_dataGridView");
-                Assert.Equal(4, log.Rows.Count);
+                Assert.Equal(5, log.Rows.Count);
                 Assert.Equal(new[] { "1000", "RDO", "Tx", "01 01 00 00 00 08 3D CC" }, Row(log, 0));
                 Assert.Equal(new[] { "1150", "RAO", "Rx", "Response Message Timeout" }, Row(log, 3));
+                Assert.Equal(new[] { "1000", "", "Tx", "01 01 00 00 00 08 3D CC" }, Row(log, 4));
 
                 Click(form, "saveLog_BTN_Click");
                 string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7662_CommLog_*.txt");
