@@ -166,7 +166,7 @@ using System.Windows.Forms;
 					ModbusPrm.user_paras.total_module_cnt = (ushort)ReqCmd_DGV.Rows.Count;
 				}
 				
-				if (mode == 1)
+				if (mode == 1 && ModbusPrm.user_paras.total_module_cnt > 0)
 				{
 					ReqCmd_DGV.Rows.Add((int)ModbusPrm.user_paras.total_module_cnt);
 				}
@@ -246,6 +246,7 @@ using System.Windows.Forms;
 				ModbusPrm.module[i].Multiple_Write = ModbusPrm.module[i + 1].Multiple_Write;
 				ModbusPrm.module[i].Change_word_order = ModbusPrm.module[i + 1].Change_word_order;
 				ModbusPrm.module[i].TCP_Idx = ModbusPrm.module[i + 1].TCP_Idx;
+				Array.Copy(ModbusPrm.module[i + 1].safeval, ModbusPrm.module[i].safeval, Max_Length);
 			}
 		}
 		
@@ -734,27 +735,27 @@ using System.Windows.Forms;
 		
 		private void Set_suggest_module()
 		{		
-			if ((PFN_TOTAL_INPUT + Sys_Out_Len <= 32) && (PFN_TOTAL_OUTPUT + Sys_In_Len <= 32))
+			if ((PFN_TOTAL_INPUT + Sys_In_Len <= 32) && (PFN_TOTAL_OUTPUT + Sys_Out_Len <= 32))
 			{
 				Suggest_Module_LB.Text = "RSW:0 Input:32Byte Output:32Byte";
 			}
-			else if ((PFN_TOTAL_INPUT + Sys_Out_Len <= 64) && (PFN_TOTAL_OUTPUT + Sys_In_Len <= 64))
+			else if ((PFN_TOTAL_INPUT + Sys_In_Len <= 64) && (PFN_TOTAL_OUTPUT + Sys_Out_Len <= 64))
 			{
 				Suggest_Module_LB.Text = "RSW:1 Input:64Byte Output:64Byte";
 			}
-			else if ((PFN_TOTAL_INPUT + Sys_Out_Len <= 128) && (PFN_TOTAL_OUTPUT + Sys_In_Len <= 128))
+			else if ((PFN_TOTAL_INPUT + Sys_In_Len <= 128) && (PFN_TOTAL_OUTPUT + Sys_Out_Len <= 128))
 			{
 				Suggest_Module_LB.Text = "RSW:2 Input:128Byte Output:128Byte";
 			}
-			else if ((PFN_TOTAL_INPUT + Sys_Out_Len <= 256) && (PFN_TOTAL_OUTPUT + Sys_In_Len <= 256))
+			else if ((PFN_TOTAL_INPUT + Sys_In_Len <= 256) && (PFN_TOTAL_OUTPUT + Sys_Out_Len <= 256))
 			{
 				Suggest_Module_LB.Text = "RSW:3 Input:256Byte Output:256Byte";
 			}
-			else if ((PFN_TOTAL_INPUT + Sys_Out_Len <= 384) && (PFN_TOTAL_OUTPUT + Sys_In_Len <= 384))
+			else if ((PFN_TOTAL_INPUT + Sys_In_Len <= 384) && (PFN_TOTAL_OUTPUT + Sys_Out_Len <= 384))
 			{
 				Suggest_Module_LB.Text = "RSW:4 Input:384Byte Output:384Byte";
 			}
-			else if ((PFN_TOTAL_INPUT + Sys_Out_Len <= 512) && (PFN_TOTAL_OUTPUT + Sys_In_Len <= 512))
+			else if ((PFN_TOTAL_INPUT + Sys_In_Len <= 512) && (PFN_TOTAL_OUTPUT + Sys_Out_Len <= 512))
 			{
 				Suggest_Module_LB.Text = "RSW:5 Input:512Byte Output:512Byte";
 			}

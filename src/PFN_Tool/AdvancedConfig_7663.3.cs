@@ -228,7 +228,7 @@ namespace PFN_Tool
                                 for (j = 0; j < 8; j++)
                                 {
                                     CmdTest_DGV.Rows[i].Cells[j].Value = (((CmdTestModule[m].data[i] >> (8 - j - 1)) & 1) == 1) ? "1" : "0";
-                                    if (ModbusPrm.module[m].FC_type <= 2)
+                                    if (ModbusPrm.module[m].FC_type == 5)
                                     {
                                         CmdTest_DGV.Rows[i].Cells[j].ToolTipText = "Double click to switch value";
                                     }
@@ -247,7 +247,7 @@ namespace PFN_Tool
                                         CmdTest_DGV.Rows[i].Cells[j].Value = "N/A";
                                         CmdTest_DGV.Rows[i].Cells[j].Style.BackColor = Color.Gray;
                                     }
-                                    if (ModbusPrm.module[m].FC_type <= 2)
+                                    if (ModbusPrm.module[m].FC_type == 5)
                                     {
                                         CmdTest_DGV.Rows[i].Cells[j].ToolTipText = "Double click to switch value";
                                     }
@@ -504,6 +504,7 @@ namespace PFN_Tool
             {
                 MessageBox.Show("Send Modbus Command Failed(2) !!", "Modbus Test", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Mtest_Send_BTN.Enabled = true;
+                this.tabControl1.Enabled = true;
                 return;
             }
 

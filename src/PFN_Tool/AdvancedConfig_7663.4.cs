@@ -55,6 +55,7 @@ namespace PFN_Tool
                 if (!cmd_send_recv(0xB002, (ushort)d, null, 0, ref recv_buf, ref len))
                 {
                     MessageBox.Show("Please close this form and wait a moment and try again !! index = " + d.ToString(), "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
                 }
 
                 str = System.Text.Encoding.Default.GetString(recv_buf);
@@ -92,7 +93,7 @@ namespace PFN_Tool
                 else if (temp == 6) Log_dataGridView.Rows[i].Cells[1].Value = "WAO";
                 else if (temp == 15) Log_dataGridView.Rows[i].Cells[1].Value = "WDO";
                 else if (temp == 16) Log_dataGridView.Rows[i].Cells[1].Value = "WAO";
-                Logfile = Logfile + Log_dataGridView.Rows[i].Cells[1].Value.ToString().PadRight(10);
+                Logfile = Logfile + Convert.ToString(Log_dataGridView.Rows[i].Cells[1].Value).PadRight(10);
 
                 if ((recv_buf[sindex++] & 0x80) == 0) Log_dataGridView.Rows[i].Cells[2].Value = "Tx";
                 else Log_dataGridView.Rows[i].Cells[2].Value = "Rx";
@@ -133,6 +134,7 @@ namespace PFN_Tool
                 if (!cmd_send_recv(0xB002, (ushort)d, null, 0, ref recv_buf, ref len))
                 {
                     MessageBox.Show("Please close this form and wait a moment and try again !! index = " + d.ToString(), "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    continue;
                 }
 
                 str = System.Text.Encoding.Default.GetString(recv_buf);
@@ -169,7 +171,7 @@ namespace PFN_Tool
                 else if (temp == 6) Log_dataGridView.Rows[i].Cells[1].Value = "WAO";
                 else if (temp == 15) Log_dataGridView.Rows[i].Cells[1].Value = "WDO";
                 else if (temp == 16) Log_dataGridView.Rows[i].Cells[1].Value = "WAO";
-                Logfile = Logfile + Log_dataGridView.Rows[i].Cells[1].Value.ToString().PadRight(10);
+                Logfile = Logfile + Convert.ToString(Log_dataGridView.Rows[i].Cells[1].Value).PadRight(10);
 
                 if ((recv_buf[sindex++] & 0x80) == 0) Log_dataGridView.Rows[i].Cells[2].Value = "Tx";
                 else Log_dataGridView.Rows[i].Cells[2].Value = "Rx";
@@ -264,9 +266,9 @@ namespace PFN_Tool
                     Sdev_BTN.Enabled = false;
                 }
 
-                if (!MPrmPolling_TB.Focused)
+                if (!MPrmPolling_TB.Focused && MPrmPolling_TB.Text != "")
                 {
-                    if (int.Parse(MPrmPolling_TB.Text) < MPrmPolling_lowbound)
+                    if (!int.TryParse(MPrmPolling_TB.Text, out int polling) || polling < MPrmPolling_lowbound)
                     {
                         MPrmPolling_TB.Text = MPrmPolling_lowbound.ToString();
                         MessageBox.Show("Range: " + MPrmPolling_lowbound.ToString() + "~" + MPrmPolling_upbound.ToString(), "Polling Interval", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -277,9 +279,9 @@ namespace PFN_Tool
                         MessageBox.Show("Range: " + MPrmPolling_lowbound.ToString() + "~" + MPrmPolling_upbound.ToString(), "Polling Interval", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                if (!MPrmTimeout_TB.Focused)
+                if (!MPrmTimeout_TB.Focused && MPrmTimeout_TB.Text != "")
                 {
-                    if (int.Parse(MPrmTimeout_TB.Text) < MPrmTimeout_lowbound)
+                    if (!int.TryParse(MPrmTimeout_TB.Text, out int timeout) || timeout < MPrmTimeout_lowbound)
                     {
                         MPrmTimeout_TB.Text = MPrmTimeout_lowbound.ToString();
                         MessageBox.Show("Range: " + MPrmTimeout_lowbound.ToString() + "~" + MPrmTimeout_upbound.ToString(), "Query Timeout", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -290,9 +292,9 @@ namespace PFN_Tool
                         MessageBox.Show("Range: " + MPrmTimeout_lowbound.ToString() + "~" + MPrmTimeout_upbound.ToString(), "Query Timeout", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                if (!MPrmReconn_TB.Focused)
+                if (!MPrmReconn_TB.Focused && MPrmReconn_TB.Text != "")
                 {
-                    if (int.Parse(MPrmReconn_TB.Text) < MPrmReconn_lowbound)
+                    if (!int.TryParse(MPrmReconn_TB.Text, out int reconn) || reconn < MPrmReconn_lowbound)
                     {
                         MPrmReconn_TB.Text = MPrmReconn_lowbound.ToString();
                         MessageBox.Show("Range: " + MPrmReconn_lowbound.ToString() + "~" + MPrmReconn_upbound.ToString(), "Query Timeout", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -582,7 +584,11 @@ namespace PFN_Tool
                 {
                     for (int i = 0; i < 4; i++)
                     {
-                        if (!Load_SafeValue(i)) return;
+                        if (!Load_SafeValue(i))
+                        {
+                            tabControl1.Enabled = true;
+                            return;
+                        }
                     }
                 }
 

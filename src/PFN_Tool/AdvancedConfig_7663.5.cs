@@ -287,14 +287,17 @@ namespace PFN_Tool
 			MessageBox.Show("Please close this form and wait a moment and try again !!","Commonication Error",
 				MessageBoxButtons.OK,
 				MessageBoxIcon.Error);
+			return false;
 		}
 
 		str=System.Text.Encoding.Default.GetString(rbuf);
 		if (str.IndexOf("unsupported command",StringComparison.InvariantCultureIgnoreCase)!=-1){
+			run=false;
 			MessageBox.Show("Have an unsupported command (Download Settings) !!","Warning",
 				MessageBoxButtons.OK,
 				MessageBoxIcon.Warning);
 		} else if (str.IndexOf("command failed",StringComparison.InvariantCultureIgnoreCase)!=-1){ 
+			run=false;
 			MessageBox.Show("Command failed(1) (Download Settings) !!","Warning",
 				MessageBoxButtons.OK,
 				MessageBoxIcon.Warning);
@@ -555,6 +558,7 @@ namespace PFN_Tool
 
 			//SET_SAFE_VALUE
 		if (cmd_send_recv((ushort)0xC00A, (ushort)mode, cmd_buf, len, ref rbuf, ref rlen)==false) {
+				run=false;
 				MessageBox.Show("Please close this form and wait a moment and try again !!","Commonication Error",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);

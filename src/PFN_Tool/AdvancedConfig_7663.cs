@@ -137,7 +137,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 1 && MPrmSlaveID_TB.Text != "")//MTU
             {
-                if (Int32.Parse(MPrmSlaveID_TB.Text) < pmin || Int32.Parse(MPrmSlaveID_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmSlaveID_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmSlaveID_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -150,7 +150,7 @@ namespace PFN_Tool
             string tip = "Range: 1 ~ 247";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -171,7 +171,7 @@ namespace PFN_Tool
             string tip = "Range: " + MPrmPolling_lowbound.ToString() + " ~ " + MPrmPolling_upbound.ToString();
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -192,7 +192,7 @@ namespace PFN_Tool
             string tip = "Range: " + MPrmTimeout_lowbound.ToString() + " ~ " + MPrmTimeout_upbound.ToString();
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -215,7 +215,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmConnnum_TB.Text != "")//TCP
             {
-                if (Int32.Parse(MPrmConnnum_TB.Text) < pmin || Int32.Parse(MPrmConnnum_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmConnnum_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmConnnum_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -246,7 +246,7 @@ namespace PFN_Tool
             string tip = "Range: 1 ~ 8";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -269,7 +269,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmIP1_TB.Text != "")//TCP
             {
-                if (Int32.Parse(MPrmIP1_TB.Text) < pmin || Int32.Parse(MPrmIP1_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmIP1_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmIP1_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -282,7 +282,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -305,7 +305,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmIP2_TB.Text != "")//TCP
             {
-                if (Int32.Parse(MPrmIP2_TB.Text) < pmin || Int32.Parse(MPrmIP2_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmIP2_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmIP2_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -318,7 +318,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -341,7 +341,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmIP3_TB.Text != "")//TCP
             {
-                if (Int32.Parse(MPrmIP3_TB.Text) < pmin || Int32.Parse(MPrmIP3_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmIP3_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmIP3_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -354,7 +354,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -377,7 +377,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmIP4_TB.Text != "")//TCP
             {
-                if (Int32.Parse(MPrmIP4_TB.Text) < pmin || Int32.Parse(MPrmIP4_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmIP4_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmIP4_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -390,7 +390,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -414,7 +414,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmPORT_TB.Text != "")//TCP
             {
-                if (Int32.Parse(MPrmPORT_TB.Text) < pmin || Int32.Parse(MPrmPORT_TB.Text) > pmax)
+                if (!Int32.TryParse(MPrmPORT_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     MPrmPORT_TB.Text = "502";
                     MessageBox.Show(umsg);
@@ -427,7 +427,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 65535, default: 502";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -448,7 +448,7 @@ namespace PFN_Tool
             string tip = "Range: " + MPrmReconn_lowbound.ToString() + " ~ " + MPrmReconn_upbound.ToString();
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -495,7 +495,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && ReqcmdID_TB.Text != "")//TCP
             {
-                if (Int32.Parse(ReqcmdID_TB.Text) < pmin || Int32.Parse(ReqcmdID_TB.Text) > pmax)
+                if (!Int32.TryParse(ReqcmdID_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     ReqcmdID_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -522,7 +522,7 @@ namespace PFN_Tool
 
             if (MPrmType_CB.SelectedIndex == 0 && ReqcmdAddr_TB.Text != "")//TCP
             {
-                if (Int32.Parse(ReqcmdAddr_TB.Text) < pmin || Int32.Parse(ReqcmdAddr_TB.Text) > pmax)
+                if (!Int32.TryParse(ReqcmdAddr_TB.Text, out int value) || value < pmin || value > pmax)
                 {
                     ReqcmdAddr_TB.Text = pmin.ToString();
                     MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -554,7 +554,7 @@ namespace PFN_Tool
             }
             TextBox tb = (TextBox)sender;
             int show_time = 5000;
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip1;
             toolTip.Show(tip, tb, show_time);
         }
 
@@ -605,7 +605,7 @@ namespace PFN_Tool
                 ReqcmdWOrder_CkB.Checked = false;
                 if (ReqcmdCount_TB.Text != "")
                 {
-                    if (Int32.Parse(ReqcmdCount_TB.Text) < pmin || Int32.Parse(ReqcmdCount_TB.Text) > pmax)
+                    if (!Int32.TryParse(ReqcmdCount_TB.Text, out int value) || value < pmin || value > pmax)
                     {
                         ReqcmdCount_TB.Text = pmin.ToString();
                         MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -637,7 +637,7 @@ namespace PFN_Tool
                 ReqcmdWOrder_CkB.Checked = false;
                 if (ReqcmdCount_TB.Text != "")
                 {
-                    if (Int32.Parse(ReqcmdCount_TB.Text) < pmin || Int32.Parse(ReqcmdCount_TB.Text) > pmax)
+                    if (!Int32.TryParse(ReqcmdCount_TB.Text, out int value) || value < pmin || value > pmax)
                     {
                         ReqcmdCount_TB.Text = pmin.ToString();
                         MessageBox.Show("Range: " + pmin.ToString() + "~" + pmax.ToString());
@@ -737,6 +737,16 @@ namespace PFN_Tool
 
         private void MPrmIPset_BTN_Click(object sender, EventArgs e)
         {
+            if (MPrmIP1_TB.Text == "" || MPrmIP2_TB.Text == "" || MPrmIP3_TB.Text == "" || MPrmIP4_TB.Text == "" || MPrmPORT_TB.Text == "" || MPrmReconn_TB.Text == "")
+            {
+                MessageBox.Show("Can not Empty !!");
+                return;
+            }
+            if (!Int32.TryParse(MPrmReconn_TB.Text, out int reconn) || reconn < MPrmReconn_lowbound || reconn > MPrmReconn_upbound)
+            {
+                MessageBox.Show("Range: " + MPrmReconn_lowbound.ToString() + "~" + MPrmReconn_upbound.ToString(), "Reconnect Time", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             ModbusPrm.ip[MPrmServerIdx_CB.SelectedIndex].addr[0] = Convert.ToByte(MPrmIP1_TB.Text);
             ModbusPrm.ip[MPrmServerIdx_CB.SelectedIndex].addr[1] = Convert.ToByte(MPrmIP2_TB.Text);
             ModbusPrm.ip[MPrmServerIdx_CB.SelectedIndex].addr[2] = Convert.ToByte(MPrmIP3_TB.Text);
@@ -793,6 +803,7 @@ namespace PFN_Tool
                     Array.Copy(module.safeval, 0, ModbusPrm.module[e.RowIndex].safeval, 0, module.Data_length);
                     safeValForm.Close();
                 }
+                safeValForm.Dispose();
                 this.Cursor = Cursors.Default;
             }
         }
@@ -899,7 +910,7 @@ namespace PFN_Tool
             {
                 MPrmType_CB.Enabled = true;
                 MPrmBtOrder_CB.Enabled = true;
-                MPrmStopmode_CB.Enabled = true;
+                MPrmStopmode_CB.Enabled = MPrmType_CB.SelectedIndex == 0;
                 MPrmOutputmode_CB.Enabled = true;
                 if (MPrmType_CB.SelectedIndex == 0)//TCP
                 {

@@ -105,6 +105,9 @@ namespace PFN_Tool.Tests
                 Ui.Call(f, "Set_Settings");
                 CommonParameter_7663 p = Prm(f).user_paras;
                 Assert.Equal(new[] { 0, 1, 1, 1, 10, 10000 }, new int[] { p.Modbus_type, p.Byte_Order, p.Stop_mode, p.Output_mode, p.Polling_interval_time, p.Timeout_value });
+                Text(f, "MPrmPolling_TB", "");      // a cleared box waits for its value
+                Text(f, "MPrmTimeout_TB", "x");     // pasted text: taken as out of range
+                Assert.Equal(new[] { "Range: 100~10000" }, Ui.Answering(DialogResult.OK, () => Click(f, "timer1_Tick")));
 
                 Index(f, "MPrmType_CB", 1);     // server (slave): slave ID 1~247, no servers
                 Assert.False(C<TextBox>(f, "MPrmConnnum_TB").Enabled);
@@ -162,6 +165,12 @@ namespace PFN_Tool.Tests
                     Ui.Call(d, "OK_BTN_Click", null, EventArgs.Empty);
                 });
                 Assert.Equal(new byte[] { 0x12, 0x34, 0x56, 0x78, 0 }, new ArraySegment<byte>(Prm(f).module[0].safeval, 0, 5));
+
+                Add(f, 7, "2", "0", "1");
+                Prm(f).module[1].safeval[0] = 0x9A;
+                C<DataGridView>(f, "ReqCmd_DGV").CurrentCell = C<DataGridView>(f, "ReqCmd_DGV")[0, 0];
+                Click(f, "ReqcmdDel_BTN_Click");
+                Assert.Equal(0x9A, Prm(f).module[0].safeval[0]);
             });
         }
 
@@ -174,6 +183,9 @@ namespace PFN_Tool.Tests
                 List<string> texts = null;
                 bool restart = Open(f =>
                 {
+                    Ui.Call(f, "Set_Settings");
+                    Assert.True((bool)Ui.Call(f, "Send_Dev_Settings", 0));     // no commands yet
+                    Assert.Equal(new[] { "Download Settings OK!!" }, Ui.Answering(DialogResult.OK, () => Click(f, "Ldev_BTN_Click")));
                     TwoServersTwoCommands(f);
                     Index(f, "MPrmStopmode_CB", 1);
                     Prm(f).module[1].safeval[0] = 0x12;     // safe values of the write command
@@ -263,6 +275,10 @@ namespace PFN_Tool.Tests
                 texts = Ui.Answering(DialogResult.OK, () => Click(f, "Mtest_Send_BTN_Click"));
                 Assert.Equal(new[] { "Send Modbus Command OK. " }, texts);
                 Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }, new ArraySegment<byte>(((GatewayDevice)s.Devices[0]).test_output, 0, 4));
+
+                s.Stop();
+                Assert.Contains("Send Modbus Command Failed(2) !!", Ui.Answering(DialogResult.OK, () => Click(f, "Mtest_Send_BTN_Click")));
+                Assert.True(C<TabControl>(f, "tabControl1").Enabled);
             });
         }
 
@@ -277,9 +293,13 @@ namespace PFN_Tool.Tests
                 ListViewItem diag = C<ListView>(f, "Diag_listView").Items[0];
                 Assert.Equal(new[] { "0x01  0x0C", "Module 1 Error", "Response Message Timeout" }, new[] { diag.Text, diag.SubItems[1].Text, diag.SubItems[2].Text });
 
+                byte[] unnamed = (byte[])((GatewayDevice)s.Devices[0]).log_records[0].Clone();
+                unnamed[8] = 7;
+                ((GatewayDevice)s.Devices[0]).log_records.Add(unnamed);
                 Assert.Empty(Ui.Answering(DialogResult.OK, () => Click(f, "updateLog_BTN_Click")));
                 DataGridView log = C<DataGridView>(f, "Log_dataGridView");
-                Assert.Equal(4, log.Rows.Count);
+                Assert.Equal(5, log.Rows.Count);
+                Assert.Equal(new[] { "1000", null, "Tx" }, new[] { Cell(log, 4, 0), Cell(log, 4, 1), Cell(log, 4, 2) });
                 Assert.Equal(new[] { "RDO", "Rx", "01 01 01 5A D1 B3" }, new[] { Cell(log, 1, 1), Cell(log, 1, 2), Cell(log, 1, 3) });
                 Assert.Equal("Response Message Timeout", Cell(log, 3, 3));
                 Assert.Contains("01 01 01 5A D1 B3\r\n", Ui.Get<string>(f, "Logfile"));
@@ -314,10 +334,18 @@ namespace PFN_Tool.Tests
                                                                             C<TextBox>(f, "MPrmPORT_TB").Text, C<TextBox>(f, "MPrmReconn_TB").Text });
                 Assert.Equal("1", Cell(C<DataGridView>(f, "ReqCmd_DGV"), 1, 0));
 
+                // a cleared box or a reconnect time out of range is not set
+                Text(f, "MPrmIP1_TB", "");
+                Assert.Equal(new[] { "Can not Empty !!" }, Ui.Answering(DialogResult.OK, () => Click(f, "MPrmIPset_BTN_Click")));
+                Text(f, "MPrmIP1_TB", "10");
+                Text(f, "MPrmReconn_TB", "50");
+                Assert.Contains("Range: 100~65535", Ui.Answering(DialogResult.OK, () => Click(f, "MPrmIPset_BTN_Click")));
+                Assert.Equal(3000, Prm(f).ip[1].reconntime);
+
                 // an IP byte or a port out of range is refused
-                List<string> texts = Ui.Answering(DialogResult.OK, () => { Text(f, "MPrmIP2_TB", "256"); Text(f, "MPrmPORT_TB", "65536"); });
-                Assert.Equal(new[] { "Range: 0~255", "Range: 0 ~ 65535, default: 502" }, texts);
-                Assert.Equal(new[] { "0", "502" }, new[] { C<TextBox>(f, "MPrmIP2_TB").Text, C<TextBox>(f, "MPrmPORT_TB").Text });
+                List<string> texts = Ui.Answering(DialogResult.OK, () => { Text(f, "MPrmIP2_TB", "256"); Text(f, "MPrmPORT_TB", "65536"); Text(f, "MPrmIP3_TB", "x"); });
+                Assert.Equal(new[] { "Range: 0~255", "Range: 0 ~ 65535, default: 502", "Range: 0~255" }, texts);
+                Assert.Equal(new[] { "0", "502", "0" }, new[] { C<TextBox>(f, "MPrmIP2_TB").Text, C<TextBox>(f, "MPrmPORT_TB").Text, C<TextBox>(f, "MPrmIP3_TB").Text });
 
                 // one connection left: the command on server 1 goes
                 Text(f, "MPrmConnnum_TB", "1");
@@ -340,6 +368,11 @@ namespace PFN_Tool.Tests
                     List<string> texts = Ui.Answering(DialogResult.OK, () => Click(f, "timer3_Tick"));
                     Assert.Equal(new[] { "Connection with Device Error !!\r\nPlease close this form and wait a moment and try again" }, texts);
                     Assert.False(C<Timer>(f, "timer3").Enabled);
+
+                    bool loaded = true, sent = true;
+                    Ui.Answering(DialogResult.OK, () => { loaded = (bool)Ui.Call(f, "Load_SafeValue", 0); sent = (bool)Ui.Call(f, "Send_SafeValue", 0); });
+                    Assert.False(loaded);
+                    Assert.False(sent);
                 });
             }
             finally
