@@ -150,7 +150,7 @@ namespace PFN_Tool
                 {
                     if (IsHexNumeric(seg[i]))
                     {
-                        local_mac_b[i] = Convert.ToByte(seg[i], 16);
+                        local_mac_b[mac_seg] = Convert.ToByte(seg[i], 16);
                         mac_seg++;
                     }
                     if (mac_seg >= 6)

@@ -82,6 +82,11 @@ namespace PFN_Tool.Tests
                 MainForm main = OpenOnLoopback();
                 Assert.Equal(new byte[] { 0x00, 0x11, 0x22, 0x33, 0x44, 0x55 }, main.cmodule.local_mac_b);
 
+                File.WriteAllText(ini, "[ETHERNET_INTERFACE]\nStatic_Mac=Enable\nMac_Addr=00:11::22:33:44:55\n");    // a doubled separator
+                CModule doubled = new CModule();
+                Assert.True(doubled.GetLocalMACAddress());
+                Assert.Equal(new byte[] { 0x00, 0x11, 0x22, 0x33, 0x44, 0x55 }, doubled.local_mac_b);
+
                 foreach (string text in new[] { "Static_Mac=Disable\nMac_Addr=00:11:22:33:44:55", "Static_Mac=Enable\nMac_Addr=00:11:2G:33:44:55" })
                 {
                     File.WriteAllText(ini, "[ETHERNET_INTERFACE]\n" + text + "\n");
