@@ -2243,6 +2243,7 @@ namespace PFN_Tool
             byte[] send_buf;
             byte[] recv_buf = new byte[128];
             string errmsg;
+            bool di_start = Get_DI_Start;
 
             if (plc_status == true)
             {
@@ -2265,6 +2266,7 @@ namespace PFN_Tool
 
             if (CheckHexData(test_DO_TB.Text, true) == false)
             {
+                Get_DI_Start = di_start;
                 return;
             }
 
@@ -2273,6 +2275,7 @@ namespace PFN_Tool
 
             if (GetHexData(test_DO_TB.Text, ref out_do_data, do_data_len, true) == false)
             {
+                Get_DI_Start = di_start;
                 return;
             }
 
@@ -2285,6 +2288,7 @@ namespace PFN_Tool
             if (cmd_send_recv(0xA007, 0x0000, send_buf, ref recv_buf, ref recv_buf_len) == false)
             {
                 MessageBox.Show("Please close this form and wait a moment and try again !!", "Commonication Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Get_DI_Start = di_start;
                 return;
             }
             
@@ -2311,11 +2315,13 @@ namespace PFN_Tool
                 if (errmsg.IndexOf("unsupported command", StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
                     MessageBox.Show("Have an unsupported command (DO Test) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Get_DI_Start = di_start;
                     return;
                 }
                 else if (errmsg.IndexOf("command failed", StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
                     MessageBox.Show("Command failed (DO Test) !!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    Get_DI_Start = di_start;
                 }
             }
         }
