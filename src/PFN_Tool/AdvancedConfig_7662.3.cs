@@ -83,6 +83,11 @@ namespace PFN_Tool
 
         private void Sfile_BTN_Click(object sender, EventArgs e)
         {
+            if (!Byte.TryParse(MPrmSlaveID_TB.Text, out _) || !UInt16.TryParse(MPrmPolling_TB.Text, out _) || !UInt16.TryParse(MPrmTimeout_TB.Text, out _))
+            {
+                return;     // a setting left empty or not a number: nothing is saved
+            }
+
             if (StartModbusTest)
             {
                 StartModbusTest = false;
@@ -188,6 +193,11 @@ namespace PFN_Tool
         private void Sdev_BTN_Click(object sender, EventArgs e)
         {
             int mode;
+
+            if (!Byte.TryParse(MPrmSlaveID_TB.Text, out _) || !UInt16.TryParse(MPrmPolling_TB.Text, out _) || !UInt16.TryParse(MPrmTimeout_TB.Text, out _))
+            {
+                return;     // a setting left empty or not a number: nothing is saved
+            }
 
             if (StartModbusTest)
             {

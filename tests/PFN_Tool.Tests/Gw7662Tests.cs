@@ -153,6 +153,8 @@ namespace PFN_Tool.Tests
                 Assert.Equal(new[] { "This Command would exceed the allowed Max. data length limits" },
                              Ui.Answering(DialogResult.OK, () => AddCommand(form, 3, "1", "0", "64")));
                 Assert.Equal(3, C<DataGridView>(form, "ReqCmd_DGV").Rows.Count);
+                AddCommand(form, 3, "ab", "0", "1");                   // a slave ID that is no number adds nothing
+                Assert.Equal(3, C<DataGridView>(form, "ReqCmd_DGV").Rows.Count);
             });
         }
 
@@ -210,6 +212,9 @@ namespace PFN_Tool.Tests
                 AddTwoCommands(form);
                 Module(form, 0).safeval[1] = 0x81;
                 dev.Name = "gw-restarted";
+                Set(form, "MPrmPolling_TB", "");                        // a cleared setting: nothing is saved
+                Assert.Empty(Ui.Answering(DialogResult.Yes, () => Click(form, "Sdev_BTN_Click")));
+                Set(form, "MPrmPolling_TB", "100");
                 Ui.Answering(DialogResult.Yes, () => Click(form, "Sdev_BTN_Click"));
                 Assert.True(form.IsDeviceRestart);
                 Assert.Equal(2, dev.settings[0][9]);                    // command count
