@@ -335,6 +335,12 @@ using System.Windows.Forms;
 			ushort tmp_input_len = PFN_TOTAL_INPUT;
 			ushort tmp_output_len = PFN_TOTAL_OUTPUT;
 			int index = 0;
+
+			if (!UInt16.TryParse(ReqcmdCount_TB.Text, out _) || !Byte.TryParse(MPrmType_CB.SelectedIndex == 0 ? ReqcmdID_TB.Text : MPrmSlaveID_TB.Text, out _)
+				|| (MPrmType_CB.SelectedIndex == 0 && !UInt16.TryParse(ReqcmdAddr_TB.Text, out _)))
+			{
+				return false;	// a box left empty or not a number: nothing is added or changed
+			}
 			
 			if (mode == 0)
 			{

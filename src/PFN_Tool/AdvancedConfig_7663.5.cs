@@ -7,6 +7,9 @@ namespace PFN_Tool
 	{
 		//Sdev_BTN
 		private void Sdev_BTN_Click (object sender, System.EventArgs e) {
+			if (!Byte.TryParse(MPrmSlaveID_TB.Text, out _) || !UInt16.TryParse(MPrmPolling_TB.Text, out _) || !UInt16.TryParse(MPrmTimeout_TB.Text, out _) || !Byte.TryParse(MPrmConnnum_TB.Text, out _)) {
+				return;		// a setting left empty or not a number: nothing is saved
+			}
 			if (StartModbusTest == true) {
 				StartModbusTest = false;
 				Mtest_StopTest();

@@ -140,6 +140,8 @@ namespace PFN_Tool.Tests
                 grid.CurrentCell = grid[0, 1];
                 Click(f, "ReqcmdDel_BTN_Click");
                 Assert.Equal(1, grid.Rows.Count);
+                Assert.Empty(Add(f, 2, "1", "0", ""));      // a cleared count adds nothing
+                Assert.Equal(1, grid.Rows.Count);
 
                 // the I/O length limit (512 bytes): 64 words more fit three times, not a fourth time
                 for (int i = 0; i < 3; i++) Assert.Empty(Add(f, 3, "1", "0", "64"));
@@ -187,6 +189,9 @@ namespace PFN_Tool.Tests
                     Assert.True((bool)Ui.Call(f, "Send_Dev_Settings", 0));     // no commands yet
                     Assert.Equal(new[] { "Download Settings OK!!" }, Ui.Answering(DialogResult.OK, () => Click(f, "Ldev_BTN_Click")));
                     TwoServersTwoCommands(f);
+                    Text(f, "MPrmPolling_TB", "");          // a cleared setting: nothing is saved
+                    Assert.Empty(Ui.Answering(DialogResult.Yes, () => Click(f, "Sdev_BTN_Click")));
+                    Text(f, "MPrmPolling_TB", "100");
                     Index(f, "MPrmStopmode_CB", 1);
                     Prm(f).module[1].safeval[0] = 0x12;     // safe values of the write command
                     texts = Ui.Answering(DialogResult.Yes, () => Click(f, "Sdev_BTN_Click"));
