@@ -27,6 +27,7 @@ namespace DeviceStandin
             LogRecord(1100, 0, 3, false, new byte[] { 0x02, 0x03, 0x00, 0x00, 0x00, 0x01, 0x84, 0x39 }),
             LogRecord(1100, 50, 3, true, new byte[] { 12, 0 }),
         };
+        public int log_write_index = -1;    // index of the next record to write; -1: after the last (the log has not wrapped)
 
         public override byte[] Handle(ushort type, ushort index, byte[] payload)
         {
@@ -65,8 +66,8 @@ namespace DeviceStandin
                 case 0xAFFC:
                     return Pairs(history_diagnostics);
                 case 0xB001:
-                    // record count, index of the next record to write (the log has not wrapped)
-                    return new byte[] { (byte)log_records.Count, (byte)log_records.Count };
+                    // record count, index of the next record to write
+                    return new byte[] { (byte)log_records.Count, (byte)(log_write_index < 0 ? log_records.Count : log_write_index) };
                 case 0xB002:
                     return index < log_records.Count ? log_records[index] : Text("command failed");
                 case PFN_Tool.GatewayCommand.CMD_GET_ROTARY_SWITCH:

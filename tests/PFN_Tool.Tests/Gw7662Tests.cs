@@ -344,6 +344,10 @@ namespace PFN_Tool.Tests
                 Assert.Single(saved);
                 Assert.Contains("01 01 00 00 00 08 3D CC", File.ReadAllText(saved[0]));
                 File.Delete(saved[0]);
+
+                dev.log_write_index = 0;                                // wrapped: the records from index 2 on
+                Click(form, "updateLog_BTN_Click");
+                Assert.Equal(new[] { "1000", "", "Tx", "01 01 00 00 00 08 3D CC" }, Row(log, 2));
             });
         }
 

@@ -313,6 +313,9 @@ namespace PFN_Tool.Tests
                 Assert.Single(saved);
                 Assert.Contains("01 01 01 5A D1 B3\r\n", File.ReadAllText(saved[0]));
                 File.Delete(saved[0]);
+                ((GatewayDevice)s.Devices[0]).log_write_index = 0;     // wrapped: the records from index 2 on
+                Click(f, "updateLog_BTN_Click");
+                Assert.Equal(new[] { "1000", null, "Tx" }, new[] { Cell(log, 2, 0), Cell(log, 2, 1), Cell(log, 2, 2) });
 
                 GatewayDevice device = (GatewayDevice)s.Devices[0];
                 device.RotarySwitch = 3;
