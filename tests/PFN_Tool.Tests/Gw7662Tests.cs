@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PFN_Tool.Tests
 {
-    // GW-7662 form (jobs G1..G11, M6), opened from the main window against the stand-in.
+    // GW-7662 form (AdvancedConfig_7662), opened from the main window against the stand-in.
     public class Gw7662Tests
     {
         private static readonly DataGridViewCellEventArgs Cell00 = new DataGridViewCellEventArgs(0, 0);
@@ -66,7 +66,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G1_Open_shows_type_firmware_and_lists()
+        public void Open_shows_type_firmware_and_lists()
         {
             Open((form, dev) =>
             {
@@ -80,7 +80,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G2_Modbus_settings_and_their_ranges()
+        public void Modbus_settings_and_their_ranges()
         {
             Open((form, dev) =>
             {
@@ -109,7 +109,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G3_Commands_add_modify_delete_with_mapping_and_totals()
+        public void Commands_add_modify_delete_with_mapping_and_totals()
         {
             Open((form, dev) =>
             {
@@ -159,7 +159,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G4_Safe_values_of_a_command()
+        public void Safe_values_of_a_command()
         {
             Open((form, dev) =>
             {
@@ -177,7 +177,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G5_Load_from_device_shows_settings_and_safe_values()
+        public void Load_from_device_shows_settings_and_safe_values()
         {
             Open((form, dev) =>
             {
@@ -204,7 +204,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G6_M6_Save_to_device_restarts_it_and_the_main_window_searches_again()
+        public void Save_to_device_restarts_it_and_the_main_window_searches_again()
         {
             MainForm main = Open((form, dev) =>
             {
@@ -224,7 +224,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G7_Save_to_file_and_load_from_file()
+        public void Save_to_file_and_load_from_file()
         {
             string ini = Path.Combine(Path.GetTempPath(), "gw7662_test.ini");
             File.Delete(ini);
@@ -253,7 +253,7 @@ namespace PFN_Tool.Tests
         }
 
         // Runs action; the file dialog it shows (Mono's) is given path and closed with its Open/Save button.
-        private static void FileDialogAnswer(FileDialog dialog, string path, Action action)
+        internal static void FileDialogAnswer(FileDialog dialog, string path, Action action)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -277,7 +277,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G8_Modbus_test_writes_outputs_and_reads_inputs_on_the_timer()
+        public void Modbus_test_writes_outputs_and_reads_inputs_on_the_timer()
         {
             Open((form, dev) =>
             {
@@ -310,7 +310,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G9_Diagnostics_and_history_diagnostics()
+        public void Diagnostics_and_history_diagnostics()
         {
             Open((form, dev) =>
             {
@@ -325,7 +325,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G10_Communication_log_read_shown_and_saved()
+        public void Communication_log_read_shown_and_saved()
         {
             Open((form, dev) =>
             {
@@ -352,7 +352,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void G11_Device_information()
+        public void Device_information()
         {
             Open((form, dev) =>
             {

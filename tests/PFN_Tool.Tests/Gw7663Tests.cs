@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandin;
 using Xunit;
@@ -76,7 +75,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T1_M6_the_main_window_opens_the_form_with_type_firmware_and_lists()
+        public void The_main_window_opens_the_form_with_type_firmware_and_lists()
         {
             Run((f, s) =>
             {
@@ -91,7 +90,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T2_Modbus_settings_are_taken_within_their_ranges()
+        public void Modbus_settings_are_taken_within_their_ranges()
         {
             Run((f, s) =>
             {
@@ -118,7 +117,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T3_commands_are_added_modified_deleted_within_the_limits()
+        public void Commands_are_added_modified_deleted_within_the_limits()
         {
             Run((f, s) =>
             {
@@ -154,7 +153,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T4_safe_values_of_a_command_are_edited_on_double_click()
+        public void Safe_values_of_a_command_are_edited_on_double_click()
         {
             Run((f, s) =>
             {
@@ -177,7 +176,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T5_T6_settings_saved_to_the_device_restart_it_and_load_back()
+        public void Settings_saved_to_the_device_restart_it_and_load_back()
         {
             Standin standin = Start();
             try
@@ -222,7 +221,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T7_settings_saved_to_a_file_load_back()
+        public void Settings_saved_to_a_file_load_back()
         {
             string ini = Path.Combine(Path.GetTempPath(), "gw7663_test.ini");
             File.Delete(ini);
@@ -247,15 +246,14 @@ namespace PFN_Tool.Tests
             }
         }
 
-        // The file dialog the handler shows is answered with path (Gw7662Tests.FileDialogAnswer).
+        // The file dialog the handler shows is answered with path.
         private static void FileDialogAnswer(AdvancedConfig_7663 f, string dialog, string path, string handler)
         {
-            Action click = () => Click(f, handler);
-            typeof(Gw7662Tests).GetMethod("FileDialogAnswer", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { C<FileDialog>(f, dialog), path, click });
+            Gw7662Tests.FileDialogAnswer(C<FileDialog>(f, dialog), path, () => Click(f, handler));
         }
 
         [Fact]
-        public void T8_Modbus_test_writes_a_command_and_reads_the_input_on_the_timer()
+        public void Modbus_test_writes_a_command_and_reads_the_input_on_the_timer()
         {
             Run((f, s) =>
             {
@@ -288,7 +286,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T9_T10_diagnostics_log_and_device_information()
+        public void Diagnostics_log_and_device_information()
         {
             Run((f, s) =>
             {
@@ -329,7 +327,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T11_servers_are_set_by_index_and_commands_follow_the_connection_number()
+        public void Servers_are_set_by_index_and_commands_follow_the_connection_number()
         {
             Run((f, s) =>
             {
@@ -362,7 +360,7 @@ namespace PFN_Tool.Tests
         }
 
         [Fact]
-        public void T12_the_PLC_connection_is_polled_and_a_silent_device_is_reported()
+        public void The_PLC_connection_is_polled_and_a_silent_device_is_reported()
         {
             Standin standin = Start();
             try
