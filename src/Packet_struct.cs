@@ -73,7 +73,7 @@ public struct SERVICEIDENT
 
     public DREBLOCK DreBlock;
 
-    public IPBLCOK IPBlock;
+    public IPBLOCK IPBlock;
 }
 public struct NOSBLOCK
 {
@@ -125,7 +125,7 @@ public struct DREBLOCK
     public byte DeviceRole;
     public byte Padding;
 }
-public struct IPBLCOK
+public struct IPBLOCK
 {
     public byte Option;
     public byte SubOption;//0x01 0x02: IP parameter

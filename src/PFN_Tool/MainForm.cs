@@ -339,7 +339,7 @@ namespace PFN_Tool
                 UInt16 info = (UInt16)(length >= 2 ? (f[v] << 8) | f[v + 1] : 0);
                 if (option == 1 && suboption == 2 && length >= 14)
                 {
-                    dcp.Ident.IPBlock = new IPBLCOK { Option = option, SubOption = suboption, BlockLength = length, BlockInfo = info,
+                    dcp.Ident.IPBlock = new IPBLOCK { Option = option, SubOption = suboption, BlockLength = length, BlockInfo = info,
                         IPAddress = new byte[4], SubnetMask = new byte[4], StandardGateway = new byte[4] };
                     Array.Copy(f, v + 2, dcp.Ident.IPBlock.IPAddress, 0, 4);
                     Array.Copy(f, v + 6, dcp.Ident.IPBlock.SubnetMask, 0, 4);

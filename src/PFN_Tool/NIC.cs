@@ -5,10 +5,6 @@ using System.Net.NetworkInformation;
 using Ini;
 namespace PFN_Tool
 {
-    class Class1
-    {
-    }
-	
     public class CModule
     {
 		private const UInt16 MAX_MODULE_NUM = 256;
