@@ -265,10 +265,10 @@ namespace PFN_Tool
 
         private void Int_Endian_Reverse(ref Int32 Dst, Int32 Src)
         {
-            Dst = (Int32)((Src & 0x000000FF) << 24);
-            Dst = (Int32)((Dst) | ((Int32)((Src >> 8) & 0x000000FF) << 16));
-            Dst = (Int32)((Dst) | ((Int32)((Src >> 16) & 0x000000FF) << 8));
-            Dst = (Int32)((Dst) | ((Int32)((Src >> 24) & 0x000000FF)));
+            Dst = (Src & 0x000000FF) << 24;
+            Dst = Dst | (((Src >> 8) & 0x000000FF) << 16);
+            Dst = Dst | (((Src >> 16) & 0x000000FF) << 8);
+            Dst = Dst | ((Src >> 24) & 0x000000FF);
         }
 
         private void set_BTN_Click(object sender, EventArgs e)
@@ -824,8 +824,7 @@ namespace PFN_Tool
             ByteArrayToStructure(byData, ref header);
             UInt16 tType = header.Type;
             Ushort_Endian_Reverse(ref header.Type, tType);
-            UInt16 tIndex = (UInt16)header.Index;
-            tIndex = header.Index;
+            UInt16 tIndex = header.Index;
             Ushort_Endian_Reverse(ref header.Index, tIndex);
             Int32 tSize = header.Size;
             Int_Endian_Reverse(ref header.Size, tSize);
