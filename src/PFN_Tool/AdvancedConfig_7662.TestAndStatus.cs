@@ -195,7 +195,6 @@ namespace PFN_Tool
         {
             int i;
             bool status = true;
-            string content;
             int index;
 
             int rx_len = 0;
@@ -217,7 +216,6 @@ namespace PFN_Tool
 
                 if (rx_len > 0)
                 {
-                    content = Encoding.Default.GetString(rx_buf);
                     if ((((rx_buf[0] << 8) & 0xFF00) | (rx_buf[1] & 0x00FF)) != rx_len)
                     {
                         status = false;
@@ -265,7 +263,7 @@ namespace PFN_Tool
 
         private void updateDiag_BTN_Click(object sender, EventArgs e)
         {
-            int i, j;
+            int i;
 
             ListViewItem new_item = new ListViewItem();
 
@@ -366,11 +364,11 @@ namespace PFN_Tool
             m_streamWriter.Close();
 
 
-            string Application = @"C:\Windows\explorer.exe";
+            string explorer = @"C:\Windows\explorer.exe";
             string Arguments = "/select, " + filename;
             try
             {
-                Process.Start(Application, Arguments);
+                Process.Start(explorer, Arguments);
             }
             catch (System.ComponentModel.Win32Exception)
             {
@@ -565,8 +563,7 @@ namespace PFN_Tool
                     }
                     else if (ModbusPrm.user_paras.Modbus_Format == (int)Modbus_Format.ASCII)
                     {
-                        int len = (int)u32_len;
-                        str = Encoding.Default.GetString(tmp, 0, len);
+                        str = Encoding.Default.GetString(tmp, 0, (int)u32_len);
                     }
                 }
                 Log_dataGridView.Rows[new_row].Cells[3].Value = str;
@@ -705,8 +702,7 @@ namespace PFN_Tool
                     }
                     else if (ModbusPrm.user_paras.Modbus_Format == (int)Modbus_Format.ASCII)
                     {
-                        int len = (int)u32_len;
-                        str = Encoding.Default.GetString(tmp, 0, len);
+                        str = Encoding.Default.GetString(tmp, 0, (int)u32_len);
                     }
                 }
                 Log_dataGridView.Rows[new_row].Cells[3].Value = str;

@@ -277,11 +277,11 @@ namespace PFN_Tool
 
                     lvi = HisDiag_listView1.Items.Add(err_code);
 
-                    string Slave_ID = ((RetData[i] <= Max_Module) ? 
+                    string modobject = ((RetData[i] <= Max_Module) ? 
                         ("Module " + RetData[i].ToString() + " Error") : 
                                         "Data Error");
 
-                    lvi.SubItems.Add(Slave_ID);
+                    lvi.SubItems.Add(modobject);
 
                     lvi.SubItems.Add((RetData[i + 1] < Excp_Code.Length) ?
                         Excp_Code[RetData[i + 1]] :

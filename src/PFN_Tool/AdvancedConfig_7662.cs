@@ -24,33 +24,32 @@ namespace PFN_Tool
         }
         private void ReqcmdAddr_TB_Enter(object sender, EventArgs e)
         {
-            string g_startr = "";
+            string tip = "";
             switch (ReqcmdFC_CB.SelectedIndex)
             {
                 case 0:
                 case 4:
                 case 6:
-                    g_startr = "Start Addr. = 0xxxx - 1";
+                    tip = "Start Addr. = 0xxxx - 1";
                     break;
 
                 case 2:
                 case 5:
                 case 7:
-                    g_startr = "Start Addr. = 4xxxx - 40001";
+                    tip = "Start Addr. = 4xxxx - 40001";
                     break;
 
                 case 1:
-                    g_startr = "Start Addr. = 1xxxx - 10001";
+                    tip = "Start Addr. = 1xxxx - 10001";
                     break;
 
                 case 3:
-                    g_startr = "Start Addr. = 3xxxx - 30001";
+                    tip = "Start Addr. = 3xxxx - 30001";
                     break;
             }
-            TextBox s = (TextBox)sender;
-            int showStyle = 5000;  //显示样式  
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(g_startr, s, showStyle);
+            TextBox tb = (TextBox)sender;
+            int show_time = 5000;
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void ReqcmdCount_TB_KeyPress(object sender, KeyPressEventArgs e)
