@@ -21,7 +21,7 @@ namespace PFN_Tool
             UInt32 val32;
             String s;
             byte[] val8 = new byte[1024];
-            String[] str8 = { "", "Illegal Function", "Illegal Data Address", "Illegal Data Value", "Slave Device Failure", "Acknowledge", "Slave Device Busy", "Negative Acknowledge", "Memory Parity Error", "Modbus Not Defined Error", "Gateway Path Unavailable", "Device Failed to Respond", "Response Message Timeout", "Connection Error" };
+            String[] error_msg = { "", "Illegal Function", "Illegal Data Address", "Illegal Data Value", "Slave Device Failure", "Acknowledge", "Slave Device Busy", "Negative Acknowledge", "Memory Parity Error", "Modbus Not Defined Error", "Gateway Path Unavailable", "Device Failed to Respond", "Response Message Timeout", "Connection Error" };
 
             Log_dataGridView.Rows.Clear();
 
@@ -104,7 +104,7 @@ namespace PFN_Tool
                 val32 |= (UInt32)recv_buf[sindex++] << 8;
                 val32 |= recv_buf[sindex++];
 
-                if (len == 15) s = (recv_buf[sindex] < str8.Length) ? str8[recv_buf[sindex]] : recv_buf[sindex].ToString("X2");
+                if (len == 15) s = (recv_buf[sindex] < error_msg.Length) ? error_msg[recv_buf[sindex]] : recv_buf[sindex].ToString("X2");
                 else
                 {
                     if (val32 > (UInt32)Math.Max(recv_buf.Length - sindex, 0)) val32 = (UInt32)Math.Max(recv_buf.Length - sindex, 0);
@@ -183,7 +183,7 @@ namespace PFN_Tool
                 val32 |= recv_buf[sindex++];
 
 
-                if (len == 15) s = (recv_buf[sindex] < str8.Length) ? str8[recv_buf[sindex]] : recv_buf[sindex].ToString("X2");
+                if (len == 15) s = (recv_buf[sindex] < error_msg.Length) ? error_msg[recv_buf[sindex]] : recv_buf[sindex].ToString("X2");
                 else
                 {
                     if (val32 > (UInt32)Math.Max(recv_buf.Length - sindex, 0)) val32 = (UInt32)Math.Max(recv_buf.Length - sindex, 0);

@@ -338,9 +338,9 @@ namespace PFN_Tool
         private void CmdTest_DGV_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
 
-            DataGridView gb = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
 
-            if (gb.CurrentCell.Value == null)
+            if (dgv.CurrentCell.Value == null)
             {
                 Mtest_Send_BTN.Enabled = false;
                 MessageBox.Show("Can not Empty !!");
@@ -355,14 +355,14 @@ namespace PFN_Tool
             {
                 if (ModbusPrm.user_paras.Modbus_type == 0 && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == 1 || ModbusPrm.user_paras.Modbus_type == 1 && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == 5)
                 {
-                    byte tdata = Convert.ToByte(gb.CurrentCell.Value.ToString(), 16);
+                    byte tdata = Convert.ToByte(dgv.CurrentCell.Value.ToString(), 16);
                     if (e.RowIndex == (CmdTest_DGV.Rows.Count - 1))
                     {
                         byte mask = (byte)(Math.Pow(2, (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].NO_of_point - (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].Data_length - 1) * 8)) - 1);
                         tdata &= mask;
                     }
                     CmdTestModule[CmdList_DGV.CurrentRow.Index].data[e.RowIndex] = tdata;
-                    gb.CurrentCell.Value = tdata.ToString("X2");
+                    dgv.CurrentCell.Value = tdata.ToString("X2");
 
                     Set_CmdTest_DGV(0);
 
@@ -372,11 +372,11 @@ namespace PFN_Tool
             {
                 if (ModbusPrm.user_paras.Modbus_type == 0 && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == 2 || ModbusPrm.user_paras.Modbus_type == 1 && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == 6)
                 {
-                    ushort tdata_word = Convert.ToUInt16(gb.CurrentCell.Value.ToString(), 16);
+                    ushort tdata_word = Convert.ToUInt16(dgv.CurrentCell.Value.ToString(), 16);
                     CmdTestModule[CmdList_DGV.CurrentRow.Index].data[e.RowIndex * 2] = (byte)((tdata_word & 0xff00) >> 8);
                     CmdTestModule[CmdList_DGV.CurrentRow.Index].data[e.RowIndex * 2 + 1] = (byte)(tdata_word & 0x00ff);
 
-                    gb.CurrentCell.Value = tdata_word.ToString("X4");
+                    dgv.CurrentCell.Value = tdata_word.ToString("X4");
 
                 }
             }
@@ -734,11 +734,11 @@ namespace PFN_Tool
                 // no Windows shell here (Mono): the file is saved
             }
 
-            Process objWriter = new Process();
-            objWriter.StartInfo.FileName = pathString;
+            Process SaveOpen = new Process();
+            SaveOpen.StartInfo.FileName = pathString;
             try
             {
-                objWriter.Start();
+                SaveOpen.Start();
             }
             catch (Win32Exception)
             {

@@ -150,8 +150,7 @@ namespace PFN_Tool
             string tip = "Range: 1 ~ 247";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmPolling_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -171,8 +170,7 @@ namespace PFN_Tool
             string tip = "Range: " + MPrmPolling_lowbound.ToString() + " ~ " + MPrmPolling_upbound.ToString();
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmTimeout_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -192,8 +190,7 @@ namespace PFN_Tool
             string tip = "Range: " + MPrmTimeout_lowbound.ToString() + " ~ " + MPrmTimeout_upbound.ToString();
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmConnnum_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -246,8 +243,7 @@ namespace PFN_Tool
             string tip = "Range: 1 ~ 8";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmIP1_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -282,8 +278,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmIP2_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -318,8 +313,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmIP3_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -354,8 +348,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmIP4_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -390,8 +383,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 255";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmPORT_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -427,8 +419,7 @@ namespace PFN_Tool
             string tip = "Range: 0 ~ 65535, default: 502";
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmReconn_TB_KeyPress(object sender, KeyPressEventArgs e)
@@ -448,8 +439,7 @@ namespace PFN_Tool
             string tip = "Range: " + MPrmReconn_lowbound.ToString() + " ~ " + MPrmReconn_upbound.ToString();
             TextBox tb = (TextBox)sender;
             int show_time = 3000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void MPrmStopmode_CB_SelectedIndexChanged(object sender, EventArgs e)
@@ -554,8 +544,7 @@ namespace PFN_Tool
             }
             TextBox tb = (TextBox)sender;
             int show_time = 5000;
-            ToolTip toolTip = toolTip1;
-            toolTip.Show(tip, tb, show_time);
+            toolTip1.Show(tip, tb, show_time);
         }
 
         private void ReqcmdCount_TB_KeyPress(object sender, KeyPressEventArgs e)
