@@ -139,7 +139,7 @@ namespace PFN_Tool
 			
 			//recived message
 			//GET_ALL_SETTING
-			if (cmd_send_recv((ushort)0xC002, (ushort)0, null, 0, ref rbuf, ref rlen)==false) {
+			if (cmd_send_recv(0xC002, 0, null, 0, ref rbuf, ref rlen)==false) {
 				MessageBox.Show("Please close this form and wait a moment and try again !!","Commonication Error",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
@@ -194,11 +194,11 @@ namespace PFN_Tool
 					//port info
 					offset=0+2;
 
-					ModbusPrm.user_paras.Modbus_type=(byte)((int)(rbuf[offset+1] & 0x01));
-					ModbusPrm.user_paras.Stop_mode=(byte)((int)(rbuf[offset+1] & 0x04)>>2);
-					ModbusPrm.user_paras.Byte_Order=(byte)((int)(rbuf[offset+1] & 0x08)>>3);
-					ModbusPrm.user_paras.Output_mode=(byte)((int)(rbuf[offset+1] & 0x30)>>4);
-					ModbusPrm.user_paras.TCP_Connect_Num=(byte)(((int)(rbuf[offset+1] & 0xC0)>>6)+1);
+					ModbusPrm.user_paras.Modbus_type=(byte)(rbuf[offset+1] & 0x01);
+					ModbusPrm.user_paras.Stop_mode=(byte)((rbuf[offset+1] & 0x04)>>2);
+					ModbusPrm.user_paras.Byte_Order=(byte)((rbuf[offset+1] & 0x08)>>3);
+					ModbusPrm.user_paras.Output_mode=(byte)((rbuf[offset+1] & 0x30)>>4);
+					ModbusPrm.user_paras.TCP_Connect_Num=(byte)(((rbuf[offset+1] & 0xC0)>>6)+1);
 					ModbusPrm.user_paras.Modbus_Device_ID=rbuf[offset+2];
 
 					ModbusPrm.user_paras.Polling_interval_time=(ushort)((rbuf[offset+3]<<8 & 0xFF00) | rbuf[offset+4] & 0xFF);
@@ -286,7 +286,7 @@ namespace PFN_Tool
 
 		//recived message
 		//GET_SAFE_VALUE
-		if (cmd_send_recv((ushort)0xC00B, (ushort)mode, null, 0, ref rbuf, ref rlen)==false) {
+		if (cmd_send_recv(0xC00B, (ushort)mode, null, 0, ref rbuf, ref rlen)==false) {
 			MessageBox.Show("Please close this form and wait a moment and try again !!","Commonication Error",
 				MessageBoxButtons.OK,
 				MessageBoxIcon.Error);
@@ -399,7 +399,7 @@ namespace PFN_Tool
 			if (ModbusPrm.user_paras.Modbus_type==1) {
                ModbusPrm.user_paras.TCP_Connect_Num=1;
 			}
-			cmd_buf[offset + 1]=(byte)(((int)(ModbusPrm.user_paras.Modbus_type & 0x01)) | 
+			cmd_buf[offset + 1]=(byte)((ModbusPrm.user_paras.Modbus_type & 0x01) | 
 				(byte)((ModbusPrm.user_paras.Stop_mode<<2) & 0x04) |
 				(byte)((ModbusPrm.user_paras.Byte_Order<<3) & 0x08) |
 				(byte)((ModbusPrm.user_paras.Output_mode<<4) & 0x30) |
@@ -407,10 +407,10 @@ namespace PFN_Tool
 
 			cmd_buf[offset + 2]=ModbusPrm.user_paras.Modbus_Device_ID;
 
-			cmd_buf[offset + 3]=(byte)(((int)(ModbusPrm.user_paras.Polling_interval_time & 0xFF00) >> 8) & 0xFF);
+			cmd_buf[offset + 3]=(byte)(((ModbusPrm.user_paras.Polling_interval_time & 0xFF00) >> 8) & 0xFF);
 			cmd_buf[offset + 4]=(byte)((int)ModbusPrm.user_paras.Polling_interval_time & 0xFF);
 			
-			cmd_buf[offset + 5]=(byte)(((int)(ModbusPrm.user_paras.Timeout_value & 0xFF00) >> 8) & 0xFF);
+			cmd_buf[offset + 5]=(byte)(((ModbusPrm.user_paras.Timeout_value & 0xFF00) >> 8) & 0xFF);
 			cmd_buf[offset + 6]=(byte)((int)ModbusPrm.user_paras.Timeout_value & 0xFF);
 
 			cmd_buf[offset + 7]=(byte)(ModbusPrm.user_paras.total_module_cnt);
@@ -429,10 +429,10 @@ namespace PFN_Tool
 				cmd_buf[offset+1]=ModbusPrm.ip[i].addr[1];
 				cmd_buf[offset+2]=ModbusPrm.ip[i].addr[2];
 				cmd_buf[offset+3]=ModbusPrm.ip[i].addr[3];
-				cmd_buf[offset+4]=(byte)(((int)(ModbusPrm.ip[i].reconntime & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+4]=(byte)(((ModbusPrm.ip[i].reconntime & 0xFF00) >> 8) & 0xFF);
 				cmd_buf[offset+5]=(byte)((int)ModbusPrm.ip[i].reconntime & 0xFF);
 				if (fw_ver>=12) {
-				cmd_buf[offset+6]=(byte)(((int)(ModbusPrm.ip[i].port & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+6]=(byte)(((ModbusPrm.ip[i].port & 0xFF00) >> 8) & 0xFF);
 				cmd_buf[offset+7]=(byte)((int)ModbusPrm.ip[i].port & 0xFF);
 				}
 			}
@@ -445,32 +445,32 @@ namespace PFN_Tool
 				}
 				cmd_buf[offset]=ModbusPrm.module[idx].FC_type;
 				cmd_buf[offset+1]=ModbusPrm.module[idx].Device_ID;
-				cmd_buf[offset+2]=(byte)(((int)(ModbusPrm.module[idx].Start_addr & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+2]=(byte)(((ModbusPrm.module[idx].Start_addr & 0xFF00) >> 8) & 0xFF);
 				cmd_buf[offset+3]=(byte)((int)ModbusPrm.module[idx].Start_addr & 0xFF);
-				cmd_buf[offset+4]=(byte)(((int)(ModbusPrm.module[idx].NO_of_point & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+4]=(byte)(((ModbusPrm.module[idx].NO_of_point & 0xFF00) >> 8) & 0xFF);
 				cmd_buf[offset+5]=(byte)((int)ModbusPrm.module[idx].NO_of_point & 0xFF);
 				if (ModbusPrm.user_paras.Modbus_type==0) {
 				if (ModbusPrm.module[idx].FC_type <= 2) {
-				cmd_buf[offset+6]=(byte)(((int)(ModbusPrm.module[idx].Pfn_base_outaddr & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+6]=(byte)(((ModbusPrm.module[idx].Pfn_base_outaddr & 0xFF00) >> 8) & 0xFF);
 			    cmd_buf[offset+7]=(byte)((int)ModbusPrm.module[idx].Pfn_base_outaddr & 0xFF);
 				} else if (ModbusPrm.module[idx].FC_type >= 3) {
-				cmd_buf[offset+6]=(byte)(((int)(ModbusPrm.module[idx].Pfn_base_inaddr & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+6]=(byte)(((ModbusPrm.module[idx].Pfn_base_inaddr & 0xFF00) >> 8) & 0xFF);
 			    cmd_buf[offset+7]=(byte)((int)ModbusPrm.module[idx].Pfn_base_inaddr & 0xFF);
 				}
 			} else if (ModbusPrm.user_paras.Modbus_type==1) {
 				if ((ModbusPrm.module[idx].FC_type == 5) ||
 			        (ModbusPrm.module[idx].FC_type == 6)) {
-				cmd_buf[offset+6]=(byte)(((int)(ModbusPrm.module[idx].Pfn_base_outaddr & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+6]=(byte)(((ModbusPrm.module[idx].Pfn_base_outaddr & 0xFF00) >> 8) & 0xFF);
 			    cmd_buf[offset+7]=(byte)((int)ModbusPrm.module[idx].Pfn_base_outaddr & 0xFF);
 				} else if ((ModbusPrm.module[idx].FC_type == 7) ||
 					       (ModbusPrm.module[idx].FC_type == 8)) {
-				cmd_buf[offset+6]=(byte)(((int)(ModbusPrm.module[idx].Pfn_base_inaddr & 0xFF00) >> 8) & 0xFF);
+				cmd_buf[offset+6]=(byte)(((ModbusPrm.module[idx].Pfn_base_inaddr & 0xFF00) >> 8) & 0xFF);
 			    cmd_buf[offset+7]=(byte)((int)ModbusPrm.module[idx].Pfn_base_inaddr & 0xFF);
 				}
 			}
-				cmd_buf[offset+8]=(byte)((int)(ModbusPrm.module[idx].Multiple_Write & 0x01) | 
-					(((int)(ModbusPrm.module[idx].Change_word_order<<1)) & 0x02) |
-					((int)(ModbusPrm.module[idx].TCP_Idx << 2) & 0x1C));
+				cmd_buf[offset+8]=(byte)((ModbusPrm.module[idx].Multiple_Write & 0x01) | 
+					((ModbusPrm.module[idx].Change_word_order<<1) & 0x02) |
+					((ModbusPrm.module[idx].TCP_Idx << 2) & 0x1C));
 			}
 
 			//CRC
@@ -479,7 +479,7 @@ namespace PFN_Tool
 			}
 
 			//SET_ALL_SETTING
-			if (cmd_send_recv((ushort)0xC001, (ushort)mode, cmd_buf, len, ref rbuf, ref rlen)==false) {
+			if (cmd_send_recv(0xC001, (ushort)mode, cmd_buf, len, ref rbuf, ref rlen)==false) {
 				run=false;
 				MessageBox.Show("Please close this form and wait a moment and try again !!","Commonication Error",
 					MessageBoxButtons.OK,
@@ -560,7 +560,7 @@ namespace PFN_Tool
 		}
 
 			//SET_SAFE_VALUE
-		if (cmd_send_recv((ushort)0xC00A, (ushort)mode, cmd_buf, len, ref rbuf, ref rlen)==false) {
+		if (cmd_send_recv(0xC00A, (ushort)mode, cmd_buf, len, ref rbuf, ref rlen)==false) {
 				run=false;
 				MessageBox.Show("Please close this form and wait a moment and try again !!","Commonication Error",
 					MessageBoxButtons.OK,

@@ -76,7 +76,7 @@ namespace PFN_Tool
 
                 sindex = 0;
 
-                count = (int)(recv_buf[sindex++] << 24 | recv_buf[sindex++] << 16 | recv_buf[sindex++] << 8 | recv_buf[sindex++]);
+                count = recv_buf[sindex++] << 24 | recv_buf[sindex++] << 16 | recv_buf[sindex++] << 8 | recv_buf[sindex++];
                 val32 = (UInt32)recv_buf[sindex++] << 24;
                 val32 |= (UInt32)recv_buf[sindex++] << 16;
                 val32 |= (UInt32)recv_buf[sindex++] << 8;

@@ -620,7 +620,7 @@ namespace PFN_Tool
                         int m = CmdList_DGV.CurrentRow.Index;
                         for (int i = 0; i < ModbusPrm.module[m].Data_length; i++)
                         {
-                            CmdTestModule[m].data[i] = recvData[(int)(2 + ModbusPrm.module[m].Pfn_base_inaddr + i)];
+                            CmdTestModule[m].data[i] = recvData[2 + ModbusPrm.module[m].Pfn_base_inaddr + i];
                         }
 
                         Set_CmdTest_DGV(0);

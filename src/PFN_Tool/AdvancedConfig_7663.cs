@@ -208,7 +208,7 @@ namespace PFN_Tool
         private void MPrmConnnum_TB_TextChanged(object sender, EventArgs e)
         {
             int pmin = 1;
-            int pmax = 8;
+            int pmax = Max_Client;
 
             if (MPrmType_CB.SelectedIndex == 0 && MPrmConnnum_TB.Text != "")//TCP
             {
