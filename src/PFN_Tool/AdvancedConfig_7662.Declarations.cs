@@ -14,7 +14,7 @@ namespace PFN_Tool
 
         public class UartPrm
         {
-            public enum Modbus_Type { RTU = 0, ASCII = 1 };     // MPrmType_CB: 0 master (function codes), 1 slave (slave types)
+            public enum Modbus_Type { Master = 0, Slave = 1 };     // MPrmType_CB: 0 master (function codes), 1 slave (slave types)
             public enum FuncCodeIdx { ReadCoilStatus = 0, ReadInputStatus, ReadHoldingRegisters, ReadInputRegister,
                                       WriteSingleCoil, WriteSingleRegister, WriteMultipleCoil, WriteMultipleRegisters };
             public enum FC_Select { WC_type = 1, WR_type = 2, RD_type = 3, RA_type = 4, RDI_type = 5, RIA_type = 6,
@@ -23,12 +23,8 @@ namespace PFN_Tool
             public enum PfnAddr_Info { Pfn_out_info = 0, Pfn_in_info = 1 };
         }
         public enum ADIO_Type { digital = 1, analog = 2 };
-        public enum Cmd_Type { code_01 = 1, code_05 = 2, code_02 = 3 };
-        public enum RTU_Cmd_Type { code_05 = 5, code_06 = 6, code_07 = 7, code_08 = 8 };
         public enum Modbus_Format { hex16 = 0, ASCII = 1 };
 
-        private const int Modbus_TCP = 0;
-        private const int Modbus_RTU = 1;
         private const int Max_Module = 100;
         private const int Max_Length = 512;
         private const ushort Sys_In_Len = 4;

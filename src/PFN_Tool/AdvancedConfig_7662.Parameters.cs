@@ -25,7 +25,7 @@ namespace PFN_Tool
 #region "Add Mode"
             if (mode == 0)
             {
-                if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.RTU) //RTU Mode
+                if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     switch (this.ReqcmdFC_CB.SelectedIndex)
                     {
@@ -59,7 +59,7 @@ namespace PFN_Tool
                             break;
                     }
                 }
-                else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII) //ASCII Mode
+                else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
                     switch(this.ReqcmdFC_CB.SelectedIndex)
                     {
@@ -96,7 +96,7 @@ namespace PFN_Tool
             if (mode == 1)
             {
                 cur_index = this.ReqCmd_DGV.CurrentRow.Index;
-                if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.RTU) //RTU Mode
+                if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     if ((int)ModbusPrm.module[cur_index].FC_type <= (int)UartPrm.FC_Select.WR_type)
                         Tmp_OUT -= ModbusPrm.module[cur_index].Data_length;
@@ -135,7 +135,7 @@ namespace PFN_Tool
                             break;
                     }
                 }
-                else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII) //ASCII Mode
+                else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
                     if (ModbusPrm.module[cur_index].FC_type == (int)UartPrm.FC_Select.DO_type || ModbusPrm.module[cur_index].FC_type == (int)UartPrm.FC_Select.AO_type)
                         Tmp_OUT -= ModbusPrm.module[cur_index].Data_length;
@@ -187,7 +187,7 @@ namespace PFN_Tool
         private UInt16 get_IO_length()
         {
             UInt16 IO_data_length = 0;
-            if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.RTU) //RTU Mode
+            if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 switch (this.ReqcmdFC_CB.SelectedIndex)
                 {
@@ -209,7 +209,7 @@ namespace PFN_Tool
                         break;
                 }
             }
-            else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII) //ASCII Mode
+            else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 switch (this.ReqcmdFC_CB.SelectedIndex)
                 {
@@ -233,7 +233,7 @@ namespace PFN_Tool
         private string get_mapping_table(int index)
         {
             string Tmp_Mapp = "";
-            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII)
+            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 switch(ModbusPrm.module[index].FC_idx)
                 {
@@ -252,7 +252,7 @@ namespace PFN_Tool
         private byte get_fc_code()
         {
             byte code = 0;
-            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.RTU)
+            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 switch (this.ReqcmdFC_CB.SelectedIndex)
                 {
@@ -272,7 +272,7 @@ namespace PFN_Tool
                         code = 0x02; break;
                 }
             }
-            else if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII)
+            else if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 switch (this.ReqcmdFC_CB.SelectedIndex)
                 {
@@ -292,7 +292,7 @@ namespace PFN_Tool
         private string get_fc_info(int index)
         {
             string info = "";
-            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.RTU)
+            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 switch (ModbusPrm.module[index].FC_type)
                 {
@@ -322,7 +322,7 @@ namespace PFN_Tool
                         break;
                 }
             }
-            else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII)
+            else if(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 switch(ModbusPrm.module[index].FC_idx)
                 {
@@ -343,7 +343,7 @@ namespace PFN_Tool
             string info = "";
             UInt16 tmp_addr = 0;
             UInt16 tmp_length = 0;
-            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.RTU)
+            if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
 #region "Mode"
                 if (mode == (int)UartPrm.PfnAddr_Info.Pfn_out_info)
@@ -380,7 +380,7 @@ namespace PFN_Tool
                 }
 #endregion
             }
-            else if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.ASCII)
+            else if (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
 #region "Mode"
                 if (mode == (int)UartPrm.PfnAddr_Info.Pfn_out_info)
@@ -504,7 +504,7 @@ namespace PFN_Tool
         {
             int i = 0,j = 0;
             int curr_index = this.CmdList_DGV.CurrentRow.Index;
-            if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.RTU)
+            if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master)
             {
                 switch (get_ADIO_type())
                 {
@@ -631,7 +631,7 @@ namespace PFN_Tool
 #endregion
                 }
             }
-            else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.ASCII)
+            else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave)
             {
                 switch (get_ADIO_type())
                 {
@@ -766,9 +766,9 @@ namespace PFN_Tool
             {
                 if(e.RowIndex >= 0 && e.ColumnIndex >= 0 && e.ColumnIndex <= 7)
                 {
-                    if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.RTU &&
+                    if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master &&
                      ModbusPrm.module[this.CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.WC_type) ||
-                     (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.ASCII &&
+                     (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave &&
                      ModbusPrm.module[this.CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DO_type))
                      {
                         if (this.CmdTest_DGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "1")
@@ -800,9 +800,9 @@ namespace PFN_Tool
 
             if (get_ADIO_type() == (int)ADIO_Type.digital)
             {
-                if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.RTU &&
+                if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master &&
                     ModbusPrm.module[this.CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.WC_type) || 
-                    (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.ASCII &&
+                    (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave &&
                     ModbusPrm.module[this.CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DO_type))
                 {
                     byte data = Convert.ToByte(Dgv.CurrentCell.Value.ToString(), 16);
@@ -820,9 +820,9 @@ namespace PFN_Tool
             }
             else if (get_ADIO_type() == (int)ADIO_Type.analog)
             {
-                if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.RTU &&
+                if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master &&
                     ModbusPrm.module[this.CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.WR_type) ||
-                    (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.ASCII &&
+                    (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave &&
                     ModbusPrm.module[this.CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AO_type))
                 {
                     UInt16 data = Convert.ToUInt16(Dgv.CurrentCell.Value.ToString(), 16);

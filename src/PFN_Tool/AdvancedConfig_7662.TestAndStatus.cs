@@ -49,10 +49,10 @@ namespace PFN_Tool
         {
             int i = 0;
 
-            if (get_ADIO_type() == 1) //DI
+            if (get_ADIO_type() == (int)ADIO_Type.digital)
             {
-                if (ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)Cmd_Type.code_01 ||
-                    ModbusPrm.user_paras.Modbus_type == Modbus_RTU && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_05)
+                if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.WC_type ||
+                    ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DO_type)
                 {
                     for (i = 0; i < ModbusPrm.module[CmdList_DGV.CurrentRow.Index].Data_length; i++)
                     {
@@ -67,10 +67,10 @@ namespace PFN_Tool
                     }
                 }
             }
-            else if (get_ADIO_type() == 2) //DO
+            else if (get_ADIO_type() == (int)ADIO_Type.analog)
             {
-                if (ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)Cmd_Type.code_05 ||
-                    ModbusPrm.user_paras.Modbus_type == Modbus_RTU && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_06)
+                if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.WR_type ||
+                    ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AO_type)
                 {
                     for (i = 0; i < ModbusPrm.module[CmdList_DGV.CurrentRow.Index].Data_length; i++)
                     {
@@ -86,9 +86,9 @@ namespace PFN_Tool
         {
             int i = 0;
 
-            if ((ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type <= (int)Cmd_Type.code_05) ||
-                (ModbusPrm.user_paras.Modbus_type == Modbus_RTU && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_05 ||
-                 ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_06)))
+            if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type <= (int)UartPrm.FC_Select.WR_type) ||
+                (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DO_type ||
+                 ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AO_type)))
             {
                 for (i = 0; i < ModbusPrm.module[CmdList_DGV.CurrentRow.Index].Data_length; i++)
                 {
@@ -128,16 +128,16 @@ namespace PFN_Tool
 
             ushort cmd_type = 0;
 
-            if ((ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type <= (int)Cmd_Type.code_05) ||
-                (ModbusPrm.user_paras.Modbus_type == Modbus_RTU && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_05 ||
-                 ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_06)))
+            if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type <= (int)UartPrm.FC_Select.WR_type) ||
+                (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DO_type ||
+                 ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AO_type)))
             {
                 cmd_type = 0;
                 data_len = (ushort)(ModbusPrm.module[index].Data_length + 5);
             }
-            else if (ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type >= (int)Cmd_Type.code_02 ||
-                     ModbusPrm.user_paras.Modbus_type == Modbus_RTU && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_07 ||
-                     ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_08))
+            else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type >= (int)UartPrm.FC_Select.RD_type ||
+                     ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DI_type ||
+                     ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AI_type))
             {
                 cmd_type = 1;
                 data_len = 5;
@@ -201,9 +201,9 @@ namespace PFN_Tool
 
             byte[] rx_buf = new byte[1024];
 
-            if ((ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type >= (int)Cmd_Type.code_02) ||
-                 (ModbusPrm.user_paras.Modbus_type == Modbus_RTU && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_07 ||
-                 ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_08)))
+            if ((ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type >= (int)UartPrm.FC_Select.RD_type) ||
+                 (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave && (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DI_type ||
+                 ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AI_type)))
             {
                 //----------------------------- Rx -------------------------------------------------------
                 if (!cmd_send_recv(0xC004, 0, null, 0, ref rx_buf, ref rx_len))
@@ -882,14 +882,14 @@ namespace PFN_Tool
                     StartModbusTest = false;
                 }
 
-                if (ModbusPrm.user_paras.Modbus_type == Modbus_TCP && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type >= (int)Cmd_Type.code_02)
+                if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type >= (int)UartPrm.FC_Select.RD_type)
                 {
                     Mtest_Recv_Cmd_Data();
                 }
-                else if (ModbusPrm.user_paras.Modbus_type == Modbus_RTU)
+                else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave)
                 {
-                    if (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_07 ||
-                        ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)RTU_Cmd_Type.code_08)
+                    if (ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.DI_type ||
+                        ModbusPrm.module[CmdList_DGV.CurrentRow.Index].FC_type == (int)UartPrm.FC_Select.AI_type)
                     {
                         Mtest_Recv_Cmd_Data();
                     }
