@@ -35,7 +35,7 @@ namespace PFN_Tool
                     ModbusPrm.user_paras.Timeout_value = Convert.ToUInt16(inifile.IniReadValue("CommonPrm", "querytimeout"));
                     ModbusPrm.user_paras.total_module_cnt = Convert.ToUInt16(inifile.IniReadValue("CommonPrm", "totalcommandcnt"));
 
-                    if (ModbusPrm.user_paras.Modbus_type == 0)
+                    if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master)
                     {
                         for (int i = 0; i < ModbusPrm.user_paras.total_module_cnt; i++)
                         {
@@ -57,7 +57,7 @@ namespace PFN_Tool
                             }
                         }
                     }
-                    else if (ModbusPrm.user_paras.Modbus_type == 1)
+                    else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave)
                     {
                         for (int i = 0; i < ModbusPrm.user_paras.total_module_cnt; i++)
                         {
@@ -117,7 +117,7 @@ namespace PFN_Tool
                 inifile.IniWriteValue("CommonPrm", "querytimeout", ModbusPrm.user_paras.Timeout_value.ToString());
                 inifile.IniWriteValue("CommonPrm", "totalcommandcnt", ModbusPrm.user_paras.total_module_cnt.ToString());
 
-                if (MPrmType_CB.SelectedIndex == 0)
+                if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     for (int i = 0; i < ModbusPrm.user_paras.total_module_cnt; i++)
                     {
@@ -138,7 +138,7 @@ namespace PFN_Tool
                         }
                     }
                 }
-                else if (MPrmType_CB.SelectedIndex == 1)
+                else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
                     for (int i = 0; i < ModbusPrm.user_paras.total_module_cnt; i++)
                     {
@@ -167,7 +167,7 @@ namespace PFN_Tool
 
             if (Load_Dev_Settings() == 1)
             {
-                if (ModbusPrm.user_paras.Modbus_type == 0 && tabControl1.SelectedIndex == 0)
+                if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master && tabControl1.SelectedIndex == 0)
                 {
                     for (int i = 0; i < 4; i++)
                     {
@@ -217,7 +217,7 @@ namespace PFN_Tool
 
             Set_Settings();
 
-            if (tabControl1.SelectedIndex == 0 && ModbusPrm.user_paras.Modbus_type == 0)
+            if (tabControl1.SelectedIndex == 0 && ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master)
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -492,7 +492,7 @@ namespace PFN_Tool
         {
             ushort ret_val = 0;
 
-            if (ModbusPrm.user_paras.Modbus_type == 0)
+            if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master)
             {
                 switch (ModbusPrm.module[idx].FC_idx)
                 {
@@ -515,7 +515,7 @@ namespace PFN_Tool
                         }
                 }
             }
-            else if (ModbusPrm.user_paras.Modbus_type == 1)
+            else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave)
             {
                 switch (ModbusPrm.module[idx].FC_idx)
                 {
@@ -612,17 +612,17 @@ namespace PFN_Tool
                         {
                             p = 8 + j * 9 + 2;
 
-                            if (ModbusPrm.user_paras.Modbus_type == 0)
+                            if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master)
                             {
                                 ModbusPrm.module[j].FC_type = dBuf[p];
                                 ModbusPrm.module[j].Device_ID = dBuf[p + 1];
                                 ModbusPrm.module[j].Start_addr = (ushort)(dBuf[p + 2] << 8 & 0xFF00 | dBuf[p + 3] & 0xFF);
                                 ModbusPrm.module[j].NO_of_point = (ushort)(dBuf[p + 4] << 8 & 0xFF00 | dBuf[p + 5] & 0xFF);
-                                if (ModbusPrm.module[j].FC_type >= 3)
+                                if (ModbusPrm.module[j].FC_type >= (int)UartPrm.FC_Select.RD_type)
                                 {
                                     ModbusPrm.module[j].Pfn_base_inaddr = (ushort)(dBuf[p + 6] << 8 & 0xFF00 | dBuf[p + 7] & 0xFF);
                                 }
-                                else if (ModbusPrm.module[j].FC_type <= 2)
+                                else if (ModbusPrm.module[j].FC_type <= (int)UartPrm.FC_Select.WR_type)
                                 {
                                     ModbusPrm.module[j].Pfn_base_outaddr = (ushort)(dBuf[p + 6] << 8 & 0xFF00 | dBuf[p + 7] & 0xFF);
                                 }
@@ -632,17 +632,17 @@ namespace PFN_Tool
                                 ModbusPrm.module[j].FC_idx = Set_FC_Index(j);
                                 ModbusPrm.module[j].Data_length = Set_Data_length(j);
                             }
-                            else if (ModbusPrm.user_paras.Modbus_type == 1)
+                            else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave)
                             {
                                 ModbusPrm.module[j].FC_type = dBuf[p];
                                 ModbusPrm.module[j].Device_ID = dBuf[p + 1];
                                 ModbusPrm.module[j].Start_addr = default;
                                 ModbusPrm.module[j].NO_of_point = (ushort)(dBuf[p + 4] << 8 & 0xFF00 | dBuf[p + 5] & 0xFF);
-                                if (ModbusPrm.module[j].FC_type == 7 || ModbusPrm.module[j].FC_type == 8)
+                                if (ModbusPrm.module[j].FC_type == (int)UartPrm.FC_Select.DI_type || ModbusPrm.module[j].FC_type == (int)UartPrm.FC_Select.AI_type)
                                 {
                                     ModbusPrm.module[j].Pfn_base_inaddr = (ushort)(dBuf[p + 6] << 8 & 0xFF00 | dBuf[p + 7] & 0xFF);
                                 }
-                                else if (ModbusPrm.module[j].FC_type == 5 || ModbusPrm.module[j].FC_type == 6)
+                                else if (ModbusPrm.module[j].FC_type == (int)UartPrm.FC_Select.DO_type || ModbusPrm.module[j].FC_type == (int)UartPrm.FC_Select.AO_type)
                                 {
                                     ModbusPrm.module[j].Pfn_base_outaddr = (ushort)(dBuf[p + 6] << 8 & 0xFF00 | dBuf[p + 7] & 0xFF);
                                 }

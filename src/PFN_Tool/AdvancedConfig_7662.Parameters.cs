@@ -16,8 +16,8 @@ namespace PFN_Tool
             UInt16 Tmp_OUT = this.PFN_TOTAL_OUTPUT;
             int cur_index = 0;
 
-            if (!UInt16.TryParse(this.ReqcmdCount_TB.Text, out _) || !Byte.TryParse(this.MPrmType_CB.SelectedIndex == 0 ? this.ReqcmdID_TB.Text : this.MPrmSlaveID_TB.Text, out _)
-                || (this.MPrmType_CB.SelectedIndex == 0 && !UInt16.TryParse(this.ReqcmdAddr_TB.Text, out _)))
+            if (!UInt16.TryParse(this.ReqcmdCount_TB.Text, out _) || !Byte.TryParse(this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master ? this.ReqcmdID_TB.Text : this.MPrmSlaveID_TB.Text, out _)
+                || (this.MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master && !UInt16.TryParse(this.ReqcmdAddr_TB.Text, out _)))
             {
                 return false;   // a box left empty or not a number: nothing is added or changed
             }

@@ -801,7 +801,7 @@ namespace PFN_Tool
             Set_suggest_module();
 
             //Enabled Save Button for TCP/IP
-            if (MPrmType_CB.SelectedIndex == 0)
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (ReqCmd_DGV.Rows.Count > 0)
                 {
@@ -854,7 +854,7 @@ namespace PFN_Tool
             }
 
             //Enabled Save Button for RTU
-            else if (MPrmType_CB.SelectedIndex == 1)
+            else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 if (ReqCmd_DGV.Rows.Count > 0)
                 {

@@ -55,31 +55,31 @@ namespace PFN_Tool
                 Dev_Setting_Data[idx + 4] = (byte)((ModbusPrm.module[i].NO_of_point & 0xFF00) >> 8);
                 Dev_Setting_Data[idx + 5] = (byte)(ModbusPrm.module[i].NO_of_point & 0x00FF);
 
-                if (ModbusPrm.user_paras.Modbus_type == 0)
+                if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Master)
                 {
-                    if (ModbusPrm.module[i].FC_type <= 2)
+                    if (ModbusPrm.module[i].FC_type <= (int)UartPrm.FC_Select.WR_type)
                     {
                         Dev_Setting_Data[idx + 6] = (byte)((ModbusPrm.module[i].Pfn_base_outaddr & 0xFF00) >> 8);
                         Dev_Setting_Data[idx + 7] = (byte)(ModbusPrm.module[i].Pfn_base_outaddr & 0x00FF);
 
                     }
 
-                    else if (ModbusPrm.module[i].FC_type >= 3)
+                    else if (ModbusPrm.module[i].FC_type >= (int)UartPrm.FC_Select.RD_type)
                     {
                         Dev_Setting_Data[idx + 6] = (byte)((ModbusPrm.module[i].Pfn_base_inaddr & 0xFF00) >> 8);
                         Dev_Setting_Data[idx + 7] = (byte)(ModbusPrm.module[i].Pfn_base_inaddr & 0x00FF);
                     }
                 }
-                else if (ModbusPrm.user_paras.Modbus_type == 1)
+                else if (ModbusPrm.user_paras.Modbus_type == (int)UartPrm.Modbus_Type.Slave)
                 {
-                    if (ModbusPrm.module[i].FC_type == 0x05 || ModbusPrm.module[i].FC_type == 0x06)
+                    if (ModbusPrm.module[i].FC_type == (int)UartPrm.FC_Select.DO_type || ModbusPrm.module[i].FC_type == (int)UartPrm.FC_Select.AO_type)
                     {
                         Dev_Setting_Data[idx + 6] = (byte)((ModbusPrm.module[i].Pfn_base_outaddr & 0xFF00) >> 8);
                         Dev_Setting_Data[idx + 7] = (byte)(ModbusPrm.module[i].Pfn_base_outaddr & 0x00FF);
 
                     }
 
-                    else if (ModbusPrm.module[i].FC_type == 0x07 || ModbusPrm.module[i].FC_type == 0x08)
+                    else if (ModbusPrm.module[i].FC_type == (int)UartPrm.FC_Select.DI_type || ModbusPrm.module[i].FC_type == (int)UartPrm.FC_Select.AI_type)
                     {
                         Dev_Setting_Data[idx + 6] = (byte)((ModbusPrm.module[i].Pfn_base_inaddr & 0xFF00) >> 8);
                         Dev_Setting_Data[idx + 7] = (byte)(ModbusPrm.module[i].Pfn_base_inaddr & 0x00FF);

@@ -10,7 +10,7 @@ namespace PFN_Tool
         private void ReqcmdAddr_TB_TextChanged(object sender, EventArgs e)
         {
             int minvalue = 0, maxvalue = 65535;
-            if (MPrmType_CB.SelectedIndex == 0)
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (ReqcmdAddr_TB.Text != "")
                 {
@@ -68,7 +68,7 @@ namespace PFN_Tool
         {
             int minvalue = 1, maxvalue = 8128;
             bool Checkwordorder = false;
-            if (MPrmType_CB.SelectedIndex == 0)  //Modbus TCP
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (ReqcmdFC_CB.SelectedIndex == 0 ||
                     ReqcmdFC_CB.SelectedIndex == 1 ||
@@ -115,7 +115,7 @@ namespace PFN_Tool
                     }
                 }
             }
-            else if (MPrmType_CB.SelectedIndex == 1)   //Modbus RTU (Slave ID)
+            else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 if (ReqcmdFC_CB.SelectedIndex == 0 ||
                     ReqcmdFC_CB.SelectedIndex == 1)
@@ -155,7 +155,7 @@ namespace PFN_Tool
         private void ReqcmdFC_CB_SelectedIndexChanged(object sender, EventArgs e)
         {
             bool Checkwordorder = false;
-            if (MPrmType_CB.SelectedIndex == 0)  //Modbus TCP
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (ReqcmdFC_CB.SelectedIndex == 0 ||
                     ReqcmdFC_CB.SelectedIndex == 1 ||
@@ -198,7 +198,7 @@ namespace PFN_Tool
                     }
                 }
             }
-            else if (MPrmType_CB.SelectedIndex == 1)   //Modbus RTU (Slave ID)
+            else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 if (ReqcmdFC_CB.SelectedIndex == 0 ||
                      ReqcmdFC_CB.SelectedIndex == 1)
@@ -243,12 +243,12 @@ namespace PFN_Tool
 
         private void MPrmType_CB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (MPrmType_CB.SelectedIndex == 0)  //Modbus TCP
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 SwitchModbusView(0);
 
             }
-            else if (MPrmType_CB.SelectedIndex == 1)   //Modbus RTU (Slave ID)
+            else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 SwitchModbusView(1);
             }
@@ -358,16 +358,16 @@ namespace PFN_Tool
                 MPrmBaud_CB.Enabled = true;
                 MPrmLineCTL_CB.Enabled = true;
                 MPrmBtOrder_CB.Enabled = true;
-                MPrmStopmode_CB.Enabled = MPrmType_CB.SelectedIndex == 0;
-                MPrmOutputmode_CB.Enabled = MPrmType_CB.SelectedIndex == 0;
+                MPrmStopmode_CB.Enabled = MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master;
+                MPrmOutputmode_CB.Enabled = MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master;
 
-                if (MPrmType_CB.SelectedIndex == 0)
+                if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     MPrmPolling_TB.Enabled = true;
                     MPrmTimeout_TB.Enabled = true;
                     MPrmSlaveID_TB.Enabled = false;
                 }
-                else if (MPrmType_CB.SelectedIndex == 1)
+                else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
                     MPrmPolling_TB.Enabled = false;
                     MPrmTimeout_TB.Enabled = false;
@@ -386,7 +386,7 @@ namespace PFN_Tool
         private void ReqCmdUI(int mode)
         {
 
-            if (MPrmType_CB.SelectedIndex == 0)  //Modbus TCP
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (mode == 0)
                 {
@@ -412,7 +412,7 @@ namespace PFN_Tool
             try
             {
                 index = ReqCmd_DGV.CurrentRow.Index;
-                if (MPrmType_CB.SelectedIndex == 0)
+                if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     if (ModbusPrm.user_paras.total_module_cnt > 0)
                     {
@@ -423,7 +423,7 @@ namespace PFN_Tool
                         ReqcmdWOrder_CkB.Checked = ModbusPrm.module[index].Change_word_order == 1 ? true : false;
                     }
                 }
-                else if (MPrmType_CB.SelectedIndex == 1)
+                else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
 
                     if (ModbusPrm.user_paras.total_module_cnt > 0)
@@ -440,7 +440,7 @@ namespace PFN_Tool
         }
         private void ReqCmd_DGV_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (MPrmType_CB.SelectedIndex == 0 && MPrmStopmode_CB.SelectedIndex == 1)
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master && MPrmStopmode_CB.SelectedIndex == 1)
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
                 {
@@ -489,7 +489,7 @@ namespace PFN_Tool
                     ReqCmdUI(1);
                     return;
                 }
-                if (MPrmType_CB.SelectedIndex == 0)
+                if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     index = ReqCmd_DGV.Rows.Add();
                     ModbusPrm.module[index].Device_ID = Convert.ToByte(ReqcmdID_TB.Text);
@@ -508,7 +508,7 @@ namespace PFN_Tool
                     Set_ReqCmd_DGV(0);
                     ReqCmd_DGV.CurrentCell = ReqCmd_DGV[0, index];
                 }
-                else if (MPrmType_CB.SelectedIndex == 1)
+                else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
                     if (ReqCmd_DGV.Rows.Count > 4)
                     {
@@ -582,7 +582,7 @@ namespace PFN_Tool
                     return;
                 }
 
-                if (MPrmType_CB.SelectedIndex == 0)
+                if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
                 {
                     modify_index = ReqCmd_DGV.CurrentRow.Index;
                     ModbusPrm.module[modify_index].Device_ID = Convert.ToByte(ReqcmdID_TB.Text);
@@ -601,7 +601,7 @@ namespace PFN_Tool
                     Adjust_Pfn_Address(0);
                     Set_ReqCmd_DGV(0);
                 }
-                else if (MPrmType_CB.SelectedIndex == 1)
+                else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
                 {
                     modify_index = ReqCmd_DGV.CurrentRow.Index;
                     ModbusPrm.module[modify_index].Device_ID = Convert.ToByte(MPrmSlaveID_TB.Text);
@@ -623,7 +623,7 @@ namespace PFN_Tool
 
         private void Set_ReqCmd_DGV(int mode)
         {
-            if (MPrmType_CB.SelectedIndex == 0)  //Modbus TCP
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (mode == 0)
                 {
@@ -660,7 +660,7 @@ namespace PFN_Tool
                     ReqCmd_DGV.Rows[i].HeaderCell.Value = (i + 1).ToString();
                 }
             }
-            else if (MPrmType_CB.SelectedIndex == 1)   //Modbus RTU (Slave ID)
+            else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 if (mode == 0)
                 {
@@ -711,7 +711,7 @@ namespace PFN_Tool
             PFN_TOTAL_OUTPUT = 0;
             PFN_TOTAL_INPUT = 0;
 
-            if (MPrmType_CB.SelectedIndex == 0)   //Modus TCp
+            if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Master)
             {
                 if (mode == 0)
                 {
@@ -719,14 +719,14 @@ namespace PFN_Tool
                 }
                 for (int i = 0; i < ModbusPrm.user_paras.total_module_cnt; i++)
                 {
-                    if (ModbusPrm.module[i].FC_type <= 2)
+                    if (ModbusPrm.module[i].FC_type <= (int)UartPrm.FC_Select.WR_type)
                     {
                         ModbusPrm.module[i].Pfn_base_inaddr = 0;
                         ModbusPrm.module[i].Pfn_base_outaddr = PFN_TOTAL_OUTPUT;
                         PFN_TOTAL_OUTPUT += ModbusPrm.module[i].Data_length;
 
                     }
-                    else if (ModbusPrm.module[i].FC_type >= 3)
+                    else if (ModbusPrm.module[i].FC_type >= (int)UartPrm.FC_Select.RD_type)
                     {
                         ModbusPrm.module[i].Pfn_base_outaddr = 0;
                         ModbusPrm.module[i].Pfn_base_inaddr = PFN_TOTAL_INPUT;
@@ -736,7 +736,7 @@ namespace PFN_Tool
                 }
 
             }
-            else if (MPrmType_CB.SelectedIndex == 1)   //Modbus RTU (Slave ID)
+            else if (MPrmType_CB.SelectedIndex == (int)UartPrm.Modbus_Type.Slave)
             {
                 if (mode == 0)
                 {
@@ -745,14 +745,14 @@ namespace PFN_Tool
 
                 for (int i = 0; i < ModbusPrm.user_paras.total_module_cnt; i++)
                 {
-                    if (ModbusPrm.module[i].FC_idx == 1 || ModbusPrm.module[i].FC_idx == 3)
+                    if (ModbusPrm.module[i].FC_idx == (int)UartPrm.FC_idx_Select.DI_type || ModbusPrm.module[i].FC_idx == (int)UartPrm.FC_idx_Select.AI_type)
                     {
                         ModbusPrm.module[i].Pfn_base_inaddr = 0;
                         ModbusPrm.module[i].Pfn_base_outaddr = PFN_TOTAL_OUTPUT;
                         PFN_TOTAL_OUTPUT += ModbusPrm.module[i].Data_length;
 
                     }
-                    else if (ModbusPrm.module[i].FC_idx == 0 || ModbusPrm.module[i].FC_idx == 2)
+                    else if (ModbusPrm.module[i].FC_idx == (int)UartPrm.FC_idx_Select.DO_type || ModbusPrm.module[i].FC_idx == (int)UartPrm.FC_idx_Select.AO_type)
                     {
                         ModbusPrm.module[i].Pfn_base_outaddr = 0;
                         ModbusPrm.module[i].Pfn_base_inaddr = PFN_TOTAL_INPUT;
