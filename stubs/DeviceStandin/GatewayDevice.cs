@@ -74,7 +74,7 @@ namespace DeviceStandin
                     return new byte[] { RotarySwitch };
                 case PFN_Tool.GatewayCommand.CMD_GET_MODULE_SELECT:
                     return new byte[] { ModuleSelect };
-                case 0xAFFF:
+                case PFN_Tool.GatewayCommand.CMD_GET_PLC_CONNECTION:
                     return new byte[] { PlcConnection };
             }
             return null;
