@@ -87,7 +87,7 @@ namespace PFN_Tool
             }
 
             // Identify All: Option 0xFF, SubOption 0xFF, no value
-            foreach (byte[] frame in dcp_send_recv(DCP_MULTICAST_MAC, 0xFEFE, 0xFEFF, 5, new byte[] { 0xFF, 0xFF, 0x00, 0x00 }, 256))
+            foreach (byte[] frame in dcp_send_recv(DCP_MULTICAST_MAC, 0xFEFE, 0xFEFF, 5, new byte[] { 0xFF, 0xFF, 0x00, 0x00 }, cmodule.dcp_info.sub.Length))
             {
                 int i = cmodule.dcp_info.device_count;
                 if (i >= cmodule.dcp_info.sub.Length)
