@@ -83,9 +83,7 @@ using System.Windows.Forms;
 			if (ReqCmd_DGV.Rows.Count > 0)
 			{
 				ReqCmdUI(0);
-				int tmp = 0;
-				tmp = ReqCmd_DGV.CurrentRow.Index;
-				Move_StruceModulePrm(tmp);
+				Move_StruceModulePrm(ReqCmd_DGV.CurrentRow.Index);
 				ReqCmd_DGV.Rows.Remove(ReqCmd_DGV.CurrentRow);
 				Adjust_Pfn_Address(0);
 				Set_ReqCmd_DGV(0);
