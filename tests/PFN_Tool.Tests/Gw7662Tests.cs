@@ -339,8 +339,9 @@ namespace PFN_Tool.Tests
                 Assert.Equal(new[] { "1150", "RAO", "Rx", "Response Message Timeout" }, Row(log, 3));
                 Assert.Equal(new[] { "1000", "", "Tx", "01 01 00 00 00 08 3D CC" }, Row(log, 4));
 
+                string[] before = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7662_CommLog_*.txt");
                 Click(form, "saveLog_BTN_Click");
-                string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7662_CommLog_*.txt");
+                string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7662_CommLog_*.txt").Except(before).ToArray();
                 Assert.Single(saved);
                 Assert.Contains("01 01 00 00 00 08 3D CC", File.ReadAllText(saved[0]));
                 File.Delete(saved[0]);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DeviceStandin;
 using Xunit;
@@ -306,8 +307,9 @@ namespace PFN_Tool.Tests
                 Assert.Equal(new[] { "RDO", "Rx", "01 01 01 5A D1 B3" }, new[] { Cell(log, 1, 1), Cell(log, 1, 2), Cell(log, 1, 3) });
                 Assert.Equal("Response Message Timeout", Cell(log, 3, 3));
                 Assert.Contains("01 01 01 5A D1 B3\r\n", Ui.Get<string>(f, "Logfile"));
+                string[] before = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7663_CommLog_*.txt");
                 Click(f, "saveLog_BTN_Click");
-                string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7663_CommLog_*.txt");
+                string[] saved = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "GW-7663_CommLog_*.txt").Except(before).ToArray();
                 Assert.Single(saved);
                 Assert.Contains("01 01 01 5A D1 B3\r\n", File.ReadAllText(saved[0]));
                 File.Delete(saved[0]);
